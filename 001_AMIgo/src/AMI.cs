@@ -197,7 +197,7 @@ namespace AMIgo
 				nAstCall.UniqueID = uniqueIdStr;
 				if ((nAstCall.CallerID = ExtractFromMsg(InStrs, "CallerID: ")) == "")
 				{
-					nAstCall.CallerID = ExtractFromMsg(InStrs, "CallerIDnum: "); // 1.4 compatibility
+					nAstCall.CallerID = ExtractFromMsg(InStrs, "CallerIDNum: "); // 1.4 compatibility
 				}
 				nAstCall.CallerName = ExtractFromMsg(InStrs, "CallerIDName: ");
 				nAstCall.TimeStamp = ExtractFromMsg(InStrs, "Timestamp: ");
@@ -344,13 +344,13 @@ namespace AMIgo
 					(nAstCall.Channel2ObjType == "peer" || nAstCall.Channel2ObjType == "FXS"))
 				{
 					nAstCall.CallType = CallType.Inbound;
-					channel1Call.CallType = CallType.Inbound;
+					if (channel1Call != null) channel1Call.CallType = CallType.Inbound;
 				}
 				else if ((nAstCall.Channel1ObjType == "peer" || nAstCall.Channel1ObjType == "FXS") &&
 					(nAstCall.Channel2ObjType == "reg" || nAstCall.Channel2ObjType == "FXO"))
 				{
 					nAstCall.CallType = CallType.Outbound;
-					channel2Call.CallType = CallType.Outbound;
+					if (channel2Call != null) channel2Call.CallType = CallType.Outbound;
 				}
 				_astCallsList.Add(nAstCall);
 				OnNewCallEvent(new NewCallEventArgs(nAstCall.CallType,

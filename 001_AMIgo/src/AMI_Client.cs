@@ -325,7 +325,7 @@ namespace AMIgo
                     }
                 }
 
-                ListViewAgentsCalls ListViewAgentsCallsDisplay = (ListViewAgentsCalls)FindControlRecursive(_ParentControl, "ListViewAgentsEntries");
+                ListViewAgentsCalls ListViewAgentsCallsDisplay = (ListViewAgentsCalls)FindControlRecursive(_ParentControl, "ListViewAgentsCalls");
                 if (ListViewAgentsCallsDisplay != null)
                 {
                     ListViewAgentsCallsDisplay.ClearAll();

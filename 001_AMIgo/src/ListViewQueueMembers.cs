@@ -301,7 +301,7 @@ namespace AMIgo
 					string[] res = lvi.Text.Split(new string[]{"/"}, StringSplitOptions.RemoveEmptyEntries);
 					Location = res.Length > 1 ? res[1] : lvi.Text;
 				}
-				string Status = AMI_ClientInstance.GetSubItemTextByColumnName(listView, lvi, "Status");
+				string Status = GetSubItemTextByColumnName(listView, lvi, "Status");
 				if (lvi.Text.IndexOf("local", StringComparison.CurrentCultureIgnoreCase) == -1)
 				{
 					if (Status.IndexOf("Unavailable") != -1)
@@ -343,7 +343,7 @@ namespace AMIgo
 			{
 				if (Item.SubItems.Count > 1)
 				{
-					string Queue = AMI_ClientInstance.GetSubItemTextByColumnName(listView, Item, "Queue");
+					string Queue = GetSubItemTextByColumnName(listView, Item, "Queue");
 					if (Item.Name.IndexOf("local/", StringComparison.CurrentCultureIgnoreCase) == -1)
 					{
 						AMI_ClientInstance.QueueRemove(Queue, Item.Name);
@@ -382,7 +382,7 @@ namespace AMIgo
 			{
 				//Get the selected Item
 				ListViewItem lvi = listView.SelectedItems[0];
-				string Queue = AMI_ClientInstance.GetSubItemTextByColumnName(listView, lvi, "Queue");
+				string Queue = GetSubItemTextByColumnName(listView, lvi, "Queue");
 				AMI_ClientInstance.QueuePause(Queue, lvi.Text, "1");
 			}
 		}
@@ -393,7 +393,7 @@ namespace AMIgo
 			{
 				//Get the selected Item
 				ListViewItem lvi = listView.SelectedItems[0];
-				string Queue = AMI_ClientInstance.GetSubItemTextByColumnName(listView, lvi, "Queue");
+				string Queue = GetSubItemTextByColumnName(listView, lvi, "Queue");
 				AMI_ClientInstance.QueuePause(Queue, lvi.Text, "0");
 			}
 		}

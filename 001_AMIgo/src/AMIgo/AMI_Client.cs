@@ -22,6 +22,7 @@ namespace AMIgo
     {
         public AMI_Client(Control ParentControl, AstSite Site)
         {
+            InitProps();
             _ParentControl = ParentControl;
             AstMngrSiteName = Site.SiteName;
             AstMngrHost = Site.Host;
@@ -29,7 +30,6 @@ namespace AMIgo
             AstMngrUserName = Site.UserName;
             AstMngrPassword = Site.Password;
 
-            InitProps();
             InitializeComponent();
 
             InitParser();

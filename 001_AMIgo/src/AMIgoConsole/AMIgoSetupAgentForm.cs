@@ -70,7 +70,7 @@ namespace AMIgo
 
             SetupPanel = new AMIgoSetupAgentPanel();
             SetupPanel.AMI_ClientInstance = AMI_ClientInstance;
-            SetupPanel.SetButtonCloseVisible();
+            SetupPanel.SetCloseButtonVisible();
             EditForm.Controls.Add(SetupPanel);
             EditForm.Height = SetupPanel.Height + 36;
             EditForm.Width = SetupPanel.Width + 12;

@@ -21,7 +21,6 @@ namespace AMIgo
         bool _autoLoginDone = false; 
         System.ComponentModel.License _license = null;
         private ListViewLines LinesListViewDisplay;
-        private System.ComponentModel.IContainer components;
 
         private string _curActionID;
         private string _db_action;
@@ -144,6 +143,8 @@ namespace AMIgo
         public event ConfigUpdateEventHandler ConfigUpdateEvent;
         /// Fires when the result for a GetVar request is obtained
         public event GetChannelVarEventHandler GetChannelVariableEvent;
+        /// Fires when the result for a SetVar request is obtained
+        public event CmdResultHandler SetChannelVariableEvent;
         /// Fires when a new extension is returned
         public event AstChannelEventHandler NewExtenEvent;
         /// Fires when a new user is configured
@@ -179,7 +180,7 @@ namespace AMIgo
         public event DBEventHandler DB_Event;
 
         /// Event to carry the result of Originate action (true for success, false for failure)
-        public event OriginateResultEventHandler OriginateReturnEvent;
+        public event OriginateResultEventHandler OriginateResultEvent;
 
         /// Event To carry a line from a read config file
         public event ConfigFileReadEventHandler ConfigFileReadEvent;

@@ -127,7 +127,7 @@ namespace AMIgo
 												_AgentsConfigList[IndexOfAgentList].Add("AgentEmail", stringdelim[2]);
 										}
 										// this also updates AstAgentsList - if exists
-										if ((IndexOfAgentList = GetAgentIndexByAgent(GetAgentChannelNameFromAgentNo(stringdelim[0]))) != -1)
+										if ((IndexOfAgentList = GetAgentIndexByAgent(GetAgentChannelNameFromAgentNo(keyvalue.Key))) != -1)
 										{
 											AstAgent Agent = _astAgentsList[IndexOfAgentList];
 											Agent.AgentName = stringdelim[1];
@@ -313,6 +313,7 @@ namespace AMIgo
 							OnErrorEvent(new StringMsgEventArgs(InStrs[3]));
 							return;
 						}
+						for (i = 3; i < InStrs.Length - 1; i++) data += InStrs[i] + "\r\n";
 						if (InStrs.Length <= 3)
 						{
 							ReadStrings(ref data);
@@ -350,7 +351,7 @@ namespace AMIgo
 							}
 						}
 						OnCommandListEvent(new RawMngrMsgEventArgs(Cmndlist));
-						OnCmdResultEvent(new CmdResultEventArgs("CLI Commands", (uint)0, "Message: " + count.ToString() + " CLI commands\r\n"));
+						OnCmdResultEvent(new CmdResultEventArgs("CLI Commands", 0, "Message: " + count.ToString() + " CLI commands\r\n"));
 					}
 					else if (str1 == "show modules" || str1 == "module show")
 					{
@@ -369,7 +370,7 @@ namespace AMIgo
 							_ModulesList.Sort();
 							for (i = 0; i < _ModulesList.Count; i++) _Mods[i] = _ModulesList[i];
 							OnModuleListEvent(new RawMngrMsgEventArgs(_Mods));
-							OnCmdResultEvent(new CmdResultEventArgs("Show Modules", (uint)0, "Message: " + (InStrs.Length - 6).ToString() + " Modules loaded\r\n"));
+							OnCmdResultEvent(new CmdResultEventArgs("Show Modules", 0, "Message: " + (InStrs.Length - 6).ToString() + " Modules loaded\r\n"));
 						}
 					}
 					else if (str1 == "voicemail show users" || (str1 == "show voicemail users" && InStrs.Length > 6))

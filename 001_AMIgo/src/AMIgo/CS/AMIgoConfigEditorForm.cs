@@ -21,9 +21,8 @@ namespace AMIgo
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(AMIgoConfigEditorForm));
-            this.amIgoConfigEditorPanel1 = new AMIgoConfigEditorPanel();
+            this.amIgoConfigEditorPanel1 = this.amIgoConfigEditorPanel1 ?? new AMIgoConfigEditorPanel();
             base.SuspendLayout();
-            this.amIgoConfigEditorPanel1.AMI_ClientInstance = null;
             this.amIgoConfigEditorPanel1.Dock = DockStyle.Fill;
             this.amIgoConfigEditorPanel1.Location = new Point(0, 0);
             this.amIgoConfigEditorPanel1.Margin = new Padding(3, 4, 3, 4);
@@ -52,6 +51,7 @@ namespace AMIgo
         public AMIgoConfigEditorForm(AMI_Client AMIgoClientInstance, string FileName, string[] EditStrings,
                                                                bool IsParsed)
         {
+            this.amIgoConfigEditorPanel1 = new AMIgoConfigEditorPanel(AMIgoClientInstance, FileName, EditStrings, IsParsed);
             this.InitializeComponent();
             this.astMngrInstance = AMIgoClientInstance;
             this.amIgoConfigEditorPanel1.AMI_ClientInstance = this.astMngrInstance;
@@ -62,6 +62,7 @@ namespace AMIgo
         public AMIgoConfigEditorForm(AMI_Client AMIgoClientInstance, string FileName, string Context,
                                                                string[] EditStrings)
         {
+            this.amIgoConfigEditorPanel1 = new AMIgoConfigEditorPanel(AMIgoClientInstance, FileName, Context, EditStrings);
             this.InitializeComponent();
             this.astMngrInstance = AMIgoClientInstance;
             this.amIgoConfigEditorPanel1.AMI_ClientInstance = this.astMngrInstance;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using AMIgoSetupPanel;
+using static AMIgo.AMIgoSetupPanel;
 
 namespace AMIgo
 {
@@ -87,8 +87,8 @@ namespace AMIgo
             if (myGeneralDico.TryGetValue("admin", out myExistingValue)) myGeneralDico["admin"] = ConferenceConf.AdminAccessExten;
             else myGeneralDico.Add("admin", ConferenceConf.AdminAccessExten);
 
-            if (myGeneralDico.TryGetValue("firstavail", out myExistingValue)) myGeneralDico["firstavail"] = ConferenceConf.FirstAvailableExten;
-            else myGeneralDico.Add("firstavail", ConferenceConf.FirstAvailableExten);
+            if (myGeneralDico.TryGetValue("firstavailable", out myExistingValue)) myGeneralDico["firstavailable"] = ConferenceConf.FirstAvailableExten;
+            else myGeneralDico.Add("firstavailable", ConferenceConf.FirstAvailableExten);
 
             if (myGeneralDico.TryGetValue("dynamic", out myExistingValue)) myGeneralDico["dynamic"] = ConferenceConf.DynamicExten;
             else myGeneralDico.Add("dynamic", ConferenceConf.DynamicExten);

@@ -989,6 +989,7 @@ namespace AMIgoDemo
             this.AMI_Client1.ChannelDetailsEvent += new AMIgo.StatusEventHandler(this.AMI_Client1_ChannelDetailsEvent);
             this.AMI_Client1.GetConfigEvent += new AMIgo.GetConfigEventHandler(this.AMI_Client1_GetConfigEvent);
             this.AMI_Client1.ShutdownEvent += new AMIgo.ShutdownEventHandler(this.AMI_Client1_ShutdownEvent);
+            this.AMI_Client1.OriginateResultEvent += new AMIgo.OriginateResultEventHandler(this.AMI_Client1_OriginateResultEvent);
             // 
             // Main
             // 

@@ -141,7 +141,7 @@ namespace AMIgo
         }
         public ListViewChannels(AMI_Client AMI_ClientInstance)
         {
-
+            this.AMI_ClientInstance = AMI_ClientInstance;
             this.InboundForeColor = Color.Red;
             this.OutboundForeColor = Color.DodgerBlue;
             this.InternalForeColor = Color.DarkGray;
