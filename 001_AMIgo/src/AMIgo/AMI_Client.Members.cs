@@ -108,6 +108,7 @@ namespace AMIgo
         protected virtual void OnOriginateResultEvent(OriginateEventArgs e) { RaiseEvent(OriginateResultEvent, e); }
         protected virtual void OnConfigFileReadEvent(ConfigFileReadEventArgs e) { RaiseEvent(ConfigFileReadEvent, e); }
         protected virtual void OnShutdownEvent(ShutdownEventArgs e) { RaiseEvent(ShutdownEvent, e); }
+        protected virtual void OnCommandOutputEvent(CmdResultEventArgs e) { RaiseEvent(CommandOutputEvent, e); }
         protected virtual void OnTransferEvent(RawMngrMsgEventArgs e) { RaiseEvent(TransferEvent, e); }
         #endregion
 

@@ -198,9 +198,8 @@ namespace AMIgo
             if (AMI_ClientInstance == null || Cmd.Length == 0)
                 return;
             _LastCommand = Cmd;
-            // the command's output comes as a raw message
-            AMI_ClientInstance.RawMngrMsgEvent -= new RawMngrMsgHandler(RawMngrMsgEventHandler);
-            AMI_ClientInstance.RawMngrMsgEvent += new RawMngrMsgHandler(RawMngrMsgEventHandler);
+            AMI_ClientInstance.CommandOutputEvent -= new CmdResultHandler(CommandOutputEventHandler);
+            AMI_ClientInstance.CommandOutputEvent += new CmdResultHandler(CommandOutputEventHandler);
             textBoxResult.Text = "";
             AMI_ClientInstance.CLI_SendCommand(Cmd);
         }
@@ -219,11 +218,10 @@ namespace AMIgo
         #endregion
 
         #region Event Handler
-        public void RawMngrMsgEventHandler(object sender, RawMngrMsgEventArgs e)
+        public void CommandOutputEventHandler(object sender, CmdResultEventArgs e)
         {
-            string Msg = string.Join("\r\n", e.strings);
-            if (_LastCommand != null && Msg.IndexOf("Command: " + _LastCommand) != -1)
-                ShowResult(Msg);
+            if (e.cmd == _LastCommand)
+                ShowResult(e.msg);
         }
 
         public void CommandListEventHandler(object sender, RawMngrMsgEventArgs e)
@@ -273,7 +271,7 @@ namespace AMIgo
 
         public void CmdResultEventHandler(object sender, CmdResultEventArgs e)
         {
-            // a CLI command's output is shown whole by RawMngrMsgEventHandler
+            // a CLI command's output is shown whole by CommandOutputEventHandler
             if (e.cmd.IndexOf("Command:") == -1)
                 ShowResult(e.cmd + ": " + e.msg);
         }

@@ -216,6 +216,7 @@ namespace AMIgo
 				if (stringdelim.Length > 2)
 				{
 					str1 = stringdelim[2].Trim();
+					OnCommandOutputEvent(new CmdResultEventArgs(str1, 0, string.Join("\r\n", InStrs, 3, InStrs.Length - 3)));
 					if (str1 == "show version" || str1 == "core show version")
 					{
 						if(InStrs.Length > 3)
