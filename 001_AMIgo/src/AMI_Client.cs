@@ -39,11 +39,14 @@ namespace AMIgo
             _stopping = false;
             _autoLoginDone = false;
 
-            _AstMngrthread = new Thread(new ThreadStart(AstMngrThreadFunction));
-            _AstMngrthread.Name = "Asterisk Manager Client";
-            _AstMngrthread.IsBackground = true;
-            State = AMI_ClientState.RUNNING;
-            _AstMngrthread.Start();
+            if (State == AMI_ClientState.IDLE)
+            {
+                _AstMngrthread = new Thread(new ThreadStart(AstMngrThreadFunction));
+                _AstMngrthread.Name = "Asterisk Manager Client";
+                _AstMngrthread.IsBackground = true;
+                State = AMI_ClientState.RUNNING;
+                _AstMngrthread.Start();
+            }
 
             _astObjList._SyncObject = _ParentControl;
             _astObjList.Clear();
