@@ -120,6 +120,7 @@ namespace AMIgo.Tests
         {
             client.Stop();
             Wait(() => client.State == AMI_Client.AMI_ClientState.IDLE, 10000);
+            client.Dispose();
             form.Dispose();
         }
     }

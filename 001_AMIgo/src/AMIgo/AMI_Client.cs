@@ -213,7 +213,7 @@ namespace AMIgo
         private void StartTimer()
         {
             if (!DesignMode) {
-                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer(components);
                 t.Interval = 1000;
                 t.Tick += new System.EventHandler(StartTimerTick);
                 t.Enabled = true;

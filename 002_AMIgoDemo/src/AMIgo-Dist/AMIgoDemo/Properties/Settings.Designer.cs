@@ -147,7 +147,7 @@ namespace AMIgoDemo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("30")]
+        [global::System.Configuration.DefaultSettingValueAttribute("300")]
         public int splitContainer1SplitterDistance {
             get {
                 return ((int)(this["splitContainer1SplitterDistance"]));
@@ -171,7 +171,7 @@ namespace AMIgoDemo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("25")]
+        [global::System.Configuration.DefaultSettingValueAttribute("200")]
         public int splitContainer3SplitterDistance {
             get {
                 return ((int)(this["splitContainer3SplitterDistance"]));
@@ -195,7 +195,7 @@ namespace AMIgoDemo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("90")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int splitContainer5SplitterDistance {
             get {
                 return ((int)(this["splitContainer5SplitterDistance"]));
