@@ -466,6 +466,7 @@ namespace AMIgo
                                 "agent",
                                 ">" + AgentNo + "," + AgentPassword + "," + Name,
                                 "", true);
+                            AgentsGetStatus();
                             ConfigGetAgents();
                             return 0;
                         }

@@ -185,7 +185,7 @@ namespace AMIgo
                 // The mouse locations are relative to the screen, so they must be  
                 // converted to client coordinates.
                 ListViewItem _item = (ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
-                Point _pt = this.PointToClient(new Point(e.X, e.Y));
+                Point _pt = dataGridViewDropTargets.PointToClient(new Point(e.X, e.Y));
                 // See where the cursor is.
 
                 DataGridView.HitTestInfo _hit = dataGridViewDropTargets.HitTest(_pt.X, _pt.Y);
@@ -197,16 +197,16 @@ namespace AMIgo
                     case ObjectType.AstAgent:
                     case ObjectType.AstConferenceUser:
 
-                        if (_hit.RowIndex > 0 && _hit.ColumnIndex >= 0 && this.dataGridViewDropTargets.Rows[_hit.RowIndex - 1].Cells[_hit.ColumnIndex].Value != null)
+                        if (_hit.RowIndex >= 0 && _hit.ColumnIndex >= 0 && this.dataGridViewDropTargets.Rows[_hit.RowIndex].Cells[_hit.ColumnIndex].Value != null)
                         {
                             e.Effect = DragDropEffects.All;
-                            this.dataGridViewDropTargets.Rows[_hit.RowIndex - 1].Cells[_hit.ColumnIndex].Selected = true;
-                            _selected_row = _hit.RowIndex - 1;
+                            this.dataGridViewDropTargets.Rows[_hit.RowIndex].Cells[_hit.ColumnIndex].Selected = true;
+                            _selected_row = _hit.RowIndex;
                             _selected_col = _hit.ColumnIndex;
 
                             this.textBoxAction.Text = ((ObjectType)_item.SubItems[0].Tag == ObjectType.AstUsersObject || (ObjectType)_item.SubItems[0].Tag == ObjectType.AstAgent) ? "Originate" : "Redirect";
                             this.textBoxSrcItem.Text = _item.Text;
-                            this.textBoxDest.Text = this.dataGridViewDropTargets.Rows[_hit.RowIndex - 1].Cells[_hit.ColumnIndex].Value.ToString();
+                            this.textBoxDest.Text = this.dataGridViewDropTargets.Rows[_hit.RowIndex].Cells[_hit.ColumnIndex].Value.ToString();
                         }
                         else
                         {
@@ -241,11 +241,11 @@ namespace AMIgo
 
             SrcItem = (ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
 
-            Point _pt = this.PointToClient(new Point(e.X, e.Y));
+            Point _pt = dataGridViewDropTargets.PointToClient(new Point(e.X, e.Y));
             DataGridView.HitTestInfo _hit = dataGridViewDropTargets.HitTest(_pt.X, _pt.Y);
-            if (_hit.RowIndex > 0 && _hit.ColumnIndex >= 0 && this.dataGridViewDropTargets.Rows[_hit.RowIndex - 1].Cells[_hit.ColumnIndex].Value != null)
+            if (_hit.RowIndex >= 0 && _hit.ColumnIndex >= 0 && this.dataGridViewDropTargets.Rows[_hit.RowIndex].Cells[_hit.ColumnIndex].Value != null)
             {
-               _dstitem = this.dataGridViewDropTargets.Rows[_hit.RowIndex - 1].Cells[_hit.ColumnIndex].Value.ToString();
+               _dstitem = this.dataGridViewDropTargets.Rows[_hit.RowIndex].Cells[_hit.ColumnIndex].Value.ToString();
 
                SendToTarget(this.dataGridViewDropTargets.Columns[_hit.ColumnIndex].HeaderText, _dstitem);
             }

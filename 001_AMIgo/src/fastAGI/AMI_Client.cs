@@ -54,7 +54,7 @@ namespace AMIgo
 							_UsersConfigList[i].TryGetValue("trunkstyle", out trunkstyle);
 							channeltype = "";
 							channeltype = _HasDAHDI ? "DAHDI" : "Zap";
-							if (zapchan == null)channeltype = (hassip != "") ? "SIP" : "IAX";
+							if (zapchan == null)channeltype = (hassip == "yes") ? "SIP" : "IAX";
 							{
 								for (int ii = 0; ii < _astObjList.Count; ii++)
 								{

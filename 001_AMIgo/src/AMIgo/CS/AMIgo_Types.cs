@@ -4,7 +4,7 @@ namespace AMIgo
 {
     public enum CallType { NOT_SET, Inbound, Outbound, Internal }
 
-    public enum AgentTypes { Agent, Channel, Local }
+    public enum AgentTypes { Agent, Channel = Agent, Local }
 
     public enum QueueMemberStatus { Unknown, Idle, InUse, Busy, Invalid, Unavailable, Ringing, RingInUse, OnHold, InUseRinging }
 
