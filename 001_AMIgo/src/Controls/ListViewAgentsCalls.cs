@@ -13,30 +13,6 @@ namespace AMIgo
     {
         private ListView listView = new ListView();
 
-        public View View
-        {
-            get { return listView.View; }
-            set { listView.View = value; }
-        }
-
-        public Color ListViewBackColor
-        {
-            get { return listView.BackColor; }
-            set { listView.BackColor = value; }
-        }
-
-        public Color ListViewForeColor
-        {
-            get { return listView.ForeColor; }
-            set { listView.ForeColor = value; }
-        }
-
-        public Font ListViewFont
-        {
-            get { return listView.Font; }
-            set { listView.Font = value; }
-        }
-
         public ListViewAgentsCalls()
         {
             foreach (string Column in new string[] { "Agent", "Queue", "CallerID", "CallerIDName", "ChannelCalling", "HoldTime", "TalkTime" })
