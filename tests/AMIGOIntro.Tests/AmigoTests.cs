@@ -50,6 +50,17 @@ public class AmigoTests : IDisposable {
     }
 
     [Fact]
+    public void BuildPadsExeTo64kWithTheNfoAfterItsTag() {
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "AMIgo.sln"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+        byte[] exe = File.ReadAllBytes(Exe);
+        Assert.Equal(65536, exe.Length);
+        string s = System.Text.Encoding.ASCII.GetString(exe);
+        int start = s.LastIndexOf("JSC!NFO:") + 8;
+        Assert.Equal(File.ReadAllText(Path.Combine(dir, "001_AMIgo/src/demo/AMIGO.nfo")), s.Substring(start, s.IndexOf('\0', start) - start));
+    }
+
+    [Fact]
     public void OffScreenDrawingIsClipped() {
         var spr = new Spr { W = 8, H = 8, P = new int[64] };
         for (int i = 0; i < 64; i++) spr.P[i] = unchecked((int)0xFFFFFFFF);
