@@ -124,7 +124,7 @@ namespace AMIgo
 				AstChannel nAstCall;
 
 				nAstCall = _astChannelsList[nAstObjIdx];
-				nAstCall.State = stateStr;
+				nAstCall.State = ExtractFromMsg(InStrs, TestVersion(1, 6) ? "ChannelStateDesc: " : "State: ");
 				nAstCall.TimeStamp = ExtractFromMsg(InStrs, "Timestamp: ");
 				_astChannelsList[nAstObjIdx] = nAstCall;
 				OnAstChannelEvent(new AstChannelEventArgs(InStrs, nAstCall));

@@ -853,12 +853,12 @@ namespace AMIgo
             if (TestLoggedAndVersion(1, 4))
             {
                 ConfigUpdateLine("queues.conf", "queues.conf", "DelCat", QueueExtension, "", "", QueueExtension, true);
+                if ((counter = GetDicoIndexInList(_QueuesConfigList, QueueExtension)) != -1)
+                {
+                    _QueuesConfigList.RemoveAt(counter);
+                }
                 if (Refresh)
                 {
-                    if ((counter = GetDicoIndexInList(_QueuesConfigList, QueueExtension)) != -1)
-                    {
-                        _QueuesConfigList.RemoveAt(counter);
-                    }
                     UpdateDialplanQueues();
                     Thread.Sleep(2000);
                     CLI_SendCommand("module reload app_queue.so");

@@ -238,6 +238,7 @@ namespace AMIgo.Tests
                 j.Client.ConfigUpdateQueue(queue("Billing Dept"), "5002");
                 j.Until(() => j.Client.AstQueuesList.Any(q => q.Queue == "5002" && q.QueueName == "Billing Dept"), "the changed queue read back");
                 Assert.Contains("[5002]\nfullname = Billing Dept\n", j.Pbx.Conf("queues.conf"));
+                Assert.Single(Regex.Matches(j.Pbx.Conf("extensions.conf"), "exten => 5002,n,Queue"));
 
                 j.Client.ConfigDeleteQueue("5002", true);
                 j.Until(() => j.Client.AstQueuesList.Any(q => q.Queue == "5000") && !j.Client.AstQueuesList.Any(q => q.Queue == "5002"), "the queue gone");

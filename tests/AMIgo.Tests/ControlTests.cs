@@ -170,6 +170,7 @@ namespace AMIgo.Tests
                 Assert.True(Ui.Wait(() => Items(channels).Length == 3 && Items(calls).Length == 2 && Items(entries).Length == 1), r.Pbx.Log);
                 Assert.Equal(new[] { 3, 1 }, new[] { Rows(gChannels), Rows(gEntries) });
                 Assert.Contains("1003", Items(entries));
+                Assert.Equal("Up", Cell(channels, "SIP/1003", "State"));
 
                 c.ChannelHangup(c.AstChannelsList.First(ch => ch.ChannelID.StartsWith("SIP/1001")).ChannelID);
                 c.ChannelHangup(c.AstChannelsList.First(ch => ch.ChannelID.StartsWith("SIP/1003")).ChannelID);
@@ -272,7 +273,8 @@ namespace AMIgo.Tests
         {
             ListViewConferences confs = new ListViewConferences();
             ListViewConferenceUsers users = new ListViewConferenceUsers();
-            using (Rig r = new Rig(confs, users)) {
+            ListViewLines lines = new ListViewLines();
+            using (Rig r = new Rig(confs, users, lines)) {
                 r.Client.Originate("SIP/1001", "default", "3000", "1", "");
                 Assert.True(Ui.Wait(() => Items(users).SequenceEqual(new[] { "3000-1" })), r.Pbx.Log);
                 Select(users, "3000-1");
@@ -295,6 +297,10 @@ namespace AMIgo.Tests
                 Select(users, "3000-1");
                 Click(users, "toolStripMenuItemKick");
                 Assert.True(Ui.Wait(() => Items(users).SequenceEqual(new[] { "3000-2" })), r.Pbx.Log);
+
+                // line 1003 dropped on the room joins it
+                Drop(confs, "listView_DragDrop", Select(lines, "SIP/1003"), Center(Select(confs, "3000")));
+                Assert.True(Ui.Wait(() => Items(users).Length == 2), r.Pbx.Log);
             }
         }
 

@@ -8,7 +8,7 @@ namespace AMIgo
 
     public enum QueueMemberStatus { Unknown, Idle, InUse, Busy, Invalid, Unavailable, Ringing, RingInUse, OnHold, InUseRinging }
 
-    public enum ObjectType { AstUsersObject, AstChannel, AstCall, AstAgent, AstConference, AstConferenceUser, AstExtension, AstQueue, AstQueueMember }
+    public enum ObjectType { AstUsersObject, AstChannel, AstCall, AstAgent, AstConference, AstConferenceUser, AstQueue, AstQueueMember, AstExtension = AstUsersObject }
 
     public delegate void VersionEventHandler(object sender, VersionEventArgs e);
     public delegate void StatusEventHandler(object sender, StringMsgEventArgs e);
