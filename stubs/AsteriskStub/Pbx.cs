@@ -24,6 +24,7 @@ namespace AsteriskStub
     class Agent { public string No, Name, Login = ""; public long Time; }
     class Room { public string No, Name; public bool Locked; public int Next; public List<Chan> U = new List<Chan>(); }
     class Box { public string Ctx, No, Name; public int New, Old; }
+    class Offer { public Queue Q; public Member M; public Chan From, To; public long Hold; public DateTime Up; }   // a queue caller rung to a member
     class Ext { public string X, App, Data; public int P; }   // P = 0: a hint
 
     class Chan
@@ -33,6 +34,7 @@ namespace AsteriskStub
         public Chan Peer;          // the bridged channel
         public Queue Q;            // the queue it waits in
         public Room R;             // the conference it is in
+        public Offer O;            // the queue call it rings or takes (caller and member's line alike)
         public bool Muted;
         public DateTime Born = DateTime.Now, QT, RT;
         public Timer T, PT;        // AbsoluteTimeout, parking timeout
@@ -277,7 +279,7 @@ namespace AsteriskStub
         /// Asterisk device state: 1 not in use, 2 in use, 4 invalid, 5 unavailable, 6 ringing.
         int DevState(string dev)
         {
-            var on = chans.Where(c => Eq(c.Dev, dev)).ToList();
+            var on = chans.Where(c => Eq(c.Dev, dev) || c.O?.To == c && Eq(c.O.M.If, dev)).ToList();
             if (on.Any(c => c.State == 6)) return 2;
             if (on.Count > 0) return 6;
             if (dev.StartsWith("Agent/", StringComparison.OrdinalIgnoreCase)) { var a = AgentNo(dev); return a == null ? 4 : a.Login == "" ? 5 : 1; }
@@ -305,6 +307,7 @@ namespace AsteriskStub
         /// Adds ExtensionStatus/QueueMemberStatus for the devices whose state changed, then sends the events.
         void Flush()
         {
+            Deliver();
             var all = peers.Select(p => p.Dev).Concat(agents.Select(a => "Agent/" + a.No))
                 .Concat(queues.SelectMany(q => q.M.Select(m => m.If))).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
             foreach (var d in all)
@@ -352,8 +355,18 @@ namespace AsteriskStub
         Chan Unlink(Chan a)
         {
             var b = a.Peer;
-            if (b != null) { a.Peer = b.Peer = null; Emit("Unlink", Pair(a, b)); }
+            if (b != null) { a.Peer = b.Peer = null; Emit("Unlink", Pair(a, b)); Complete(a); }
             return b;
+        }
+
+        /// The end of an answered queue call, by the caller or by the member's side.
+        void Complete(Chan a)
+        {
+            var o = a.O;
+            if (o == null || o.Up == default(DateTime)) return;
+            o.From.O = o.To.O = null;
+            Emit("AgentComplete", "Queue: " + o.Q.Name, "Uniqueid: " + o.From.Uid, "Channel: " + o.To.Name, "Member: " + o.M.If,
+                "MemberName: " + o.M.Name, "HoldTime: " + o.Hold, "TalkTime: " + Secs(o.Up), "Reason: " + (a == o.From ? "caller" : "agent"));
         }
 
         /// Takes a channel out of its call, queue, conference or parking lot; its bridged partner hangs up
@@ -367,6 +380,12 @@ namespace AsteriskStub
 
         void Leave(Chan c, bool gone)
         {
+            var o = c.O;
+            if (o != null && o.Up == default(DateTime))   // a ring not answered yet ends with either side
+            {
+                o.From.O = o.To.O = null;
+                if (c == o.From) Hangup(o.To);
+            }
             if (c.Q != null)
             {
                 var q = c.Q;
@@ -461,6 +480,53 @@ namespace AsteriskStub
             Emit("Join", "Channel: " + c.Name, "CallerID: " + c.Num, "CallerIDNum: " + c.Num, "CallerIDName: " + c.Cid,
                 "Queue: " + q.Name, "Position: " + q.W.Count, "Count: " + q.W.Count, "Uniqueid: " + c.Uid);
             return true;
+        }
+
+        /// The device that rings for a queue member: its own, or the line of a logged-in agent (null when logged off).
+        string Line(string i)
+        {
+            string Dev(string x) => (PeerNamed(x) ?? PeerBy(x))?.Dev;
+            if (i.StartsWith("Agent/", StringComparison.OrdinalIgnoreCase)) { var a = AgentNo(i); return a == null || a.Login == "" ? null : Dev(a.Login.Split('@')[0]); }
+            if (!i.StartsWith("Local/", StringComparison.OrdinalIgnoreCase)) return Device(i);
+            var l = DbGet("Local", i.Substring(6).Split('@')[0])?.Split('!')[0];
+            return l == null || l == "n/a" ? null : Dev(l);
+        }
+
+        bool Free(Member m) => !m.Paused && Line(m.If) is string d && DevState(d) == 1 && DevState(m.If) == 1;
+
+        /// Each queue's waiting callers, first come first, ring its first free members (strategies are not modelled):
+        /// AgentCalled and a ringing channel on the member's line, answered a couple of seconds later.
+        void Deliver()
+        {
+            foreach (var q in queues)
+                foreach (var c in q.W.Where(w => w.O == null).ToList())
+                {
+                    var m = q.M.FirstOrDefault(Free);
+                    if (m == null) break;
+                    string d = Line(m.If);
+                    var b = NewChan(d, d.Substring(d.IndexOf('/') + 1), PeerBy(d)?.Full ?? "");
+                    var o = c.O = b.O = new Offer { Q = q, M = m, From = c, To = b };
+                    Emit("AgentCalled", "Queue: " + q.Name, "AgentCalled: " + m.If, "AgentName: " + m.Name, "ChannelCalling: " + c.Name,
+                        "DestinationChannel: " + b.Name, "CallerID: " + c.Num, "CallerIDNum: " + c.Num, "CallerIDName: " + c.Cid,
+                        "Context: " + c.Ctx, "Extension: " + c.Exten, "Priority: " + c.Prio, "Uniqueid: " + c.Uid);
+                    Emit("Dial", "Source: " + c.Name, "Destination: " + b.Name, "CallerID: " + c.Num, "CallerIDName: " + c.Cid,
+                        "SrcUniqueID: " + c.Uid, "DestUniqueID: " + b.Uid);
+                    SetState(b, 5);
+                    b.T = Later(2000, () => { if (c.O == o) Answer(o); });
+                }
+        }
+
+        /// The member answers: the caller leaves the queue and the two are linked.
+        void Answer(Offer o)
+        {
+            Chan c = o.From, b = o.To;
+            o.Hold = Secs(c.QT);
+            o.Up = DateTime.Now;
+            SetState(b, 6);
+            Leave(c, false);
+            Emit("AgentConnect", "Queue: " + o.Q.Name, "Uniqueid: " + c.Uid, "Channel: " + b.Name, "Member: " + o.M.If,
+                "MemberName: " + o.M.Name, "Holdtime: " + o.Hold, "BridgedChannel: " + b.Uid, "Ringtime: 2");
+            Link(c, b);
         }
 
         bool Meet(Chan c, string no)

@@ -180,6 +180,29 @@ namespace AMIgo.Tests
         }
 
         [Fact]
+        public void AgentsCallsListShowsAQueueCallRungToAnAgentTakenAndItsTalkTime()
+        {
+            var agents = new ListViewAgents(); var agentCalls = new ListViewAgentsCalls(); var calls = new ListViewCalls();
+            calls.ShowInternalCalls = true;
+            using (Rig r = new Rig(agents, agentCalls, calls)) {
+                AMI_Client c = r.Client;
+                c.AgentCallbackLogin("Agent/2001", "SIP/1002", "default");
+                c.QueuePause("5000", "SIP/1001", "true");   // 5000's first member takes no calls: its agent does, on line 1002
+                c.Originate("SIP/1003", "default", "5000", "1", "");
+                Assert.True(Ui.Wait(() => Cell(agents, "Agent/2001", "Status") == "CALLED"), r.Pbx.Log);
+                Assert.Equal("1003", Cell(agentCalls, "Agent/2001", "CallerID"));
+                Assert.Empty(Items(calls));
+
+                Assert.True(Ui.Wait(() => Cell(agents, "Agent/2001", "Status") == "CONNECTED" && Items(calls).OrderBy(t => t).SequenceEqual(new[] { "1002", "1003" })), r.Pbx.Log);
+                Assert.Equal("5000", Cell(agentCalls, "Agent/2001", "Queue"));
+
+                c.ChannelHangup(c.AstChannelsList.First(ch => ch.ChannelID.StartsWith("SIP/1003")).ChannelID);
+                Assert.True(Ui.Wait(() => !string.IsNullOrEmpty(Cell(agentCalls, "Agent/2001", "TalkTime")) && Items(calls).Length == 0), r.Pbx.Log);
+                Assert.Contains("Reason: caller", r.Pbx.Log);
+            }
+        }
+
+        [Fact]
         public void LineAndChannelMenusAndDropsReachThePbx()
         {
             ListViewLines lines = new ListViewLines();

@@ -50,7 +50,8 @@ namespace AMIgo
             }
             else if (ev.ListChangedType == ListChangedType.ItemDeleted)
             {
-                RemoveObject(listView, i);
+                //A completed call leaves the client's list: its row stays, with its talk time
+                if ((LViewIndex = GetItemIndexByTagKey(listView, i)) != -1) listView.Items[LViewIndex].Tag = -1;
                 //The calls after the deleted one moved down by one in the list
                 foreach (ListViewItem lvi in listView.Items)
                 {
