@@ -380,12 +380,6 @@ namespace AsteriskStub
 
         void Leave(Chan c, bool gone)
         {
-            var o = c.O;
-            if (o != null && o.Up == default(DateTime))   // a ring not answered yet ends with either side
-            {
-                o.From.O = o.To.O = null;
-                if (c == o.From) Hangup(o.To);
-            }
             if (c.Q != null)
             {
                 var q = c.Q;
@@ -395,6 +389,12 @@ namespace AsteriskStub
                 if (gone) { q.Aband++; Emit("QueueCallerAbandon", "Queue: " + q.Name, "Uniqueid: " + c.Uid, "Position: " + pos, "OriginalPosition: " + pos, "HoldTime: " + Secs(c.QT)); }
                 else q.Done++;
                 Emit("Leave", "Channel: " + c.Name, "Queue: " + q.Name, "Count: " + q.W.Count, "Position: " + pos, "Uniqueid: " + c.Uid);
+            }
+            var o = c.O;
+            if (o != null && o.Up == default(DateTime))   // a ring not answered yet ends with either side
+            {
+                o.From.O = o.To.O = null;
+                if (c == o.From) Hangup(o.To);
             }
             if (c.R != null)
             {
