@@ -464,12 +464,18 @@ namespace AsteriskStub
             string dev = Device(d);
             if (!dev.Contains("/") || DevState(dev) != 1) return false;
             var b = NewChan(dev, dev.Substring(dev.IndexOf('/') + 1), PeerBy(dev)?.Full ?? AgentNo(dev)?.Name ?? "");
-            Emit("Dial", "Source: " + a.Name, "Destination: " + b.Name, "CallerID: " + a.Num, "CallerIDName: " + a.Cid,
-                "SrcUniqueID: " + a.Uid, "DestUniqueID: " + b.Uid);
-            SetState(b, 5);
+            Ring(a, b);
             SetState(b, 6);
             Link(a, b);
             return true;
+        }
+
+        /// a dials b: b rings.
+        void Ring(Chan a, Chan b)
+        {
+            Emit("Dial", "Source: " + a.Name, "Destination: " + b.Name, "CallerID: " + a.Num, "CallerIDName: " + a.Cid,
+                "SrcUniqueID: " + a.Uid, "DestUniqueID: " + b.Uid);
+            SetState(b, 5);
         }
 
         bool Join(Chan c, string name)
@@ -509,9 +515,7 @@ namespace AsteriskStub
                     Emit("AgentCalled", "Queue: " + q.Name, "AgentCalled: " + m.If, "AgentName: " + m.Name, "ChannelCalling: " + c.Name,
                         "DestinationChannel: " + b.Name, "CallerID: " + c.Num, "CallerIDNum: " + c.Num, "CallerIDName: " + c.Cid,
                         "Context: " + c.Ctx, "Extension: " + c.Exten, "Priority: " + c.Prio, "Uniqueid: " + c.Uid);
-                    Emit("Dial", "Source: " + c.Name, "Destination: " + b.Name, "CallerID: " + c.Num, "CallerIDName: " + c.Cid,
-                        "SrcUniqueID: " + c.Uid, "DestUniqueID: " + b.Uid);
-                    SetState(b, 5);
+                    Ring(c, b);
                     b.T = Later(2000, () => { if (c.O == o) Answer(o); });
                 }
         }
