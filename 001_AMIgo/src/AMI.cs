@@ -695,7 +695,7 @@ namespace AMIgo
 			nAstMember.CallsTaken = ExtractFromMsg(InStrs, "CallsTaken: ");
 			nAstMember.LastCall = ExtractFromMsg(InStrs, "LastCall: ");
 			nAstMember.Status = ExtractFromMsg(InStrs, "Status: ");
-			nAstMember.QMStatus = (QueueMemberStatus)(nAstMember.Status[0] - 48);
+			if (nAstMember.Status != "") nAstMember.QMStatus = (QueueMemberStatus)(nAstMember.Status[0] - 48);
 			nAstMember.Paused = ExtractFromMsg(InStrs, "Paused: ");
 
 			if (nAstObjIdx != -1)
@@ -846,7 +846,7 @@ namespace AMIgo
 			nAstMember.CallsTaken = ExtractFromMsg(InStrs, "CallsTaken: ");
 			nAstMember.LastCall = ExtractFromMsg(InStrs, "LastCall: ");
 			nAstMember.Status = ExtractFromMsg(InStrs, "Status: ");
-			nAstMember.QMStatus = (QueueMemberStatus)(nAstMember.Status[0] - 48);
+			if (nAstMember.Status != "") nAstMember.QMStatus = (QueueMemberStatus)(nAstMember.Status[0] - 48);
 			nAstMember.Paused = ExtractFromMsg(InStrs, "Paused: ");
 
 			_astQueuesMembersList.Add(nAstMember);

@@ -288,6 +288,7 @@ namespace AMIgo
                     _updateConfigCount++;
                 }
                 OnConfigUpdateBeginEvent(new EventArgs());
+                ret = 0;
             }
             return ret;
         }
@@ -820,6 +821,7 @@ namespace AMIgo
                         Lines[index++] = ("Var-" + suffix + ": " + entry.Key);
                         Lines[index++] = ("Value-" + suffix + ": " + entry.Value);
                         count++;
+                        count = count > 29 ? 0 : count;
                     }
                 }
                 ConfigUpdateLines("queues.conf", "queues.conf", Lines, true);

@@ -493,7 +493,10 @@ namespace AMIgo
         {
             AstMngrSiteName = ASite.SiteName;
             AstMngrHost = ASite.Host;
-            AstMngrPort = int.Parse(ASite.Port);
+            if (ASite.Port != null && ASite.Port != "")
+            {
+                AstMngrPort = int.Parse(ASite.Port);
+            }
             AstMngrUserName = ASite.UserName;
             AstMngrPassword = ASite.Password;
             Connect();

@@ -23,6 +23,7 @@ namespace AMIgo
 					try {
 						int StartExtInt = int.Parse(StartExt);
 						int EndExtInt = int.Parse(EndExt);
+						NextExtension = "";
 						
 						for (int i = StartExtInt; i < EndExtInt; i++) {
 							if (AMI_ClientInstance.GetDicoIndexInList(DicoList, i.ToString()) != -1) {

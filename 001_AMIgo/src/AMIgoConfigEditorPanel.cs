@@ -141,8 +141,9 @@ namespace AMIgo
                 if (astMngrInstance != null)
                 {
                     if (Line.Value == null) Line.Value = "";
-                    if (Line.Param.IndexOf("exten", StringComparison.CurrentCultureIgnoreCase) != -1 || Line.Param.IndexOf("agent", StringComparison.CurrentCultureIgnoreCase) != -1) Line.Value = ">" + Line.Value; // exten or s => 
-                    astMngrInstance.ConfigUpdateLine(FileName, FileName, "Append", Line.CategName, Line.Param, Line.Value, Line.OrigValue, false);
+                    string Value = Line.Value;
+                    if (Line.Param.IndexOf("exten", StringComparison.CurrentCultureIgnoreCase) != -1 || Line.Param.IndexOf("agent", StringComparison.CurrentCultureIgnoreCase) != -1) Value = ">" + Line.Value; // exten or s => 
+                    astMngrInstance.ConfigUpdateLine(FileName, FileName, "Append", Line.CategName, Line.Param, Value, Line.OrigValue, false);
                 }
             }
             public void UpdateConfigLine(EditorLine Line)
@@ -150,8 +151,9 @@ namespace AMIgo
                 if (astMngrInstance != null)
                 {
                     if (Line.Value == null) Line.Value = "";
-                    if (Line.Param.IndexOf("exten", StringComparison.CurrentCultureIgnoreCase) != -1 || Line.Param.IndexOf("agent", StringComparison.CurrentCultureIgnoreCase) != -1) Line.Value = ">" + Line.Value; // exten or s => 
-                    astMngrInstance.ConfigUpdateLine(FileName, FileName, "Update", Line.CategName, Line.Param, Line.Value, Line.OrigValue, false);
+                    string Value = Line.Value;
+                    if (Line.Param.IndexOf("exten", StringComparison.CurrentCultureIgnoreCase) != -1 || Line.Param.IndexOf("agent", StringComparison.CurrentCultureIgnoreCase) != -1) Value = ">" + Line.Value; // exten or s => 
+                    astMngrInstance.ConfigUpdateLine(FileName, FileName, "Update", Line.CategName, Line.Param, Value, Line.OrigValue, false);
                 }
             }
             public void DeleteConfigLine(EditorLine Line)
@@ -220,6 +222,7 @@ namespace AMIgo
                     }
 
                     ConfigDataLines[i].Modified = EditorModification.EM_NONE;
+                    ConfigDataLines[i].OrigValue = ConfigDataLines[i].Value;
                 }
                 return updcount;
             }
@@ -353,7 +356,7 @@ namespace AMIgo
 
             LoadConfigContext(FileName, Context, EditStrings, true);
 
-            EditingCategory = true;
+            EditingCategory = false;
         }
         #region Config File Categ
         // When opening from Edit Categ from the selected Extensions.conf
@@ -395,7 +398,7 @@ namespace AMIgo
             toolStripComboBoxFname.Text = FileName;
             toolStripStatusLabel.Text = (EditStrings.Length - 2).ToString() + " lines loaded";
 
-            EditingCategory = IsParsed;
+            EditingCategory = false;
         }
         #region Load Context
         public void LoadConfigContext(string FileName, string Context, string[] EditStrings, bool IsParsed)
@@ -409,7 +412,7 @@ namespace AMIgo
             toolStripComboBoxFname.Text = FileName;
             toolStripStatusLabel.Text = (EditStrings.Length - 2).ToString() + " lines loaded";
 
-            EditingCategory = IsParsed;
+            EditingCategory = false;
         }
         #region Load extensions.conf Categ
         /// <summary>
@@ -492,9 +495,9 @@ namespace AMIgo
         {
             DataGridViewRow dgvrow = e.Row;
             EditorLine Line = astEditorData.ConfigDataLines[e.Row.Index];
-            Line.Modified = EditorModification.EM_DELETED;
 
             if (AskDelete(Line) == false) e.Cancel = true;
+            else Line.Modified = EditorModification.EM_DELETED;
         }
         #endregion
         #region AskDelete
@@ -554,7 +557,10 @@ namespace AMIgo
 
                 if (result == DialogResult.Yes)
                 {
-                    astEditorData.UpdateConfigFile();
+                    if (EditingCategory == false)
+                        astEditorData.UpdateConfigFile();
+                    else
+                        astEditorData.UpdateConfigCategory();
                 }
             }
         }

@@ -128,7 +128,8 @@ namespace AMIgo
 			for (int j = 0; j < AMI_ClientInstance.AstQueuesMembersList.Count; j++)
 			{
 				int lvitem;
-				if ((lvitem = listView.Items.IndexOfKey(((AstQueueMember)AMI_ClientInstance.AstQueuesMembersList[j]).Location)) != -1)
+				for (lvitem = 0; lvitem < listView.Items.Count; lvitem++)
+				if (listView.Items[lvitem].Name == ((AstQueueMember)AMI_ClientInstance.AstQueuesMembersList[j]).Location)
 				{
 					if (((AstQueueMember)AMI_ClientInstance.AstQueuesMembersList[j]).Queue == listView.Items[lvitem].SubItems[2].Text)
 					{
@@ -144,7 +145,7 @@ namespace AMIgo
 		int GetImageIndex(AstQueueMember Obj)
 		{
 			int index = 1;
-			int Status = Obj.Status.Length == 1 ? Obj.Status[0] - (byte)'0' : 0;
+			int Status = Obj.Status != null && Obj.Status.Length == 1 ? Obj.Status[0] - (byte)'0' : 0;
 			if (Status == 0 || Obj.Paused == "1") index = 1;
 			else if (Status == 4 || Status == 5) index = 3;
 			else if (Status == 1) index = 0;
@@ -383,7 +384,7 @@ namespace AMIgo
 				//Get the selected Item
 				ListViewItem lvi = listView.SelectedItems[0];
 				string Queue = GetSubItemTextByColumnName(listView, lvi, "Queue");
-				AMI_ClientInstance.QueuePause(Queue, lvi.Text, "1");
+				AMI_ClientInstance.QueuePause(Queue, lvi.Name, "1");
 			}
 		}
 
@@ -394,7 +395,7 @@ namespace AMIgo
 				//Get the selected Item
 				ListViewItem lvi = listView.SelectedItems[0];
 				string Queue = GetSubItemTextByColumnName(listView, lvi, "Queue");
-				AMI_ClientInstance.QueuePause(Queue, lvi.Text, "0");
+				AMI_ClientInstance.QueuePause(Queue, lvi.Name, "0");
 			}
 		}
 	}

@@ -128,6 +128,7 @@ namespace AsteriskStub
                 ["DBDel"] = r => { if (DbDel(r["Family"], r["Key"])) r.Ok("Message: Key deleted successfully"); else r.Err("Database entry not found"); },
                 ["GetVar"] = r => ChanVar(r, (vars, k) => { vars.TryGetValue(k, out var v); r.Ok("Variable: " + k, "Value: " + v); }),
                 ["SetVar"] = r => ChanVar(r, (vars, k) => { vars[k] = r["Value"]; r.Ok("Message: Variable Set"); }),
+                ["UserEvent"] = r => { r.Ok("Message: Event Sent"); Emit("UserEvent", "UserEvent: " + r["UserEvent"], r.H.Where(h => !Eq(h.Key, "UserEvent")).Select(h => h.Key + ": " + h.Value).ToList()); },
             };
         }
 

@@ -18,6 +18,7 @@ int timeBeginPeriod(unsigned p) { return 0; }
 int waveOutOpen(void **h, int dev, const void *fmt, intptr_t cb, intptr_t inst, int fl) { if (h) *h = 0; return MMSYSERR_NODRIVER; }
 int waveOutPrepareHeader(void *h, void *hdr, int sz) { return MMSYSERR_INVALHANDLE; }
 int waveOutWrite(void *h, void *hdr, int sz) { return MMSYSERR_INVALHANDLE; }
+int waveOutUnprepareHeader(void *h, void *hdr, int sz) { return MMSYSERR_INVALHANDLE; }
 int waveOutGetPosition(void *h, void *t, int sz) { return MMSYSERR_INVALHANDLE; }
 int waveOutReset(void *h) { return MMSYSERR_INVALHANDLE; }
 int waveOutClose(void *h) { return MMSYSERR_INVALHANDLE; }

@@ -229,10 +229,18 @@ namespace AMIgo.Tests
                 j.Client.ConfigUpdateEvent += (s, e) => updates.Add(e);
                 Func<string, Dictionary<string, string>> queue = name => new Dictionary<string, string> {
                     { "FileName", "queues.conf" }, { "Category", "5002" }, { "fullname", name }, { "strategy", "ringall" } };
+                string[] more = { "timeout", "retry", "wrapuptime", "maxlen", "servicelevel", "weight", "memberdelay", "announce-frequency",
+                    "periodic-announce-frequency", "announce-round-seconds", "announce-holdtime", "announce-position", "musicclass", "context",
+                    "joinempty", "leavewhenempty", "eventwhencalled", "eventmemberstatus", "reportholdtime", "ringinuse", "timeoutrestart",
+                    "autofill", "autopause", "setinterfacevar", "setqueuevar", "setqueueentryvar", "monitor-type", "monitor-format",
+                    "queue-youarenext", "queue-thereare", "queue-callswaiting" };   // a queue of 33 settings: two UpdateConfig actions
 
-                j.Client.ConfigCreateQueue(queue("Billing"), "5002");
+                Dictionary<string, string> billing = queue("Billing");
+                foreach (string k in more) billing[k] = "1";
+                j.Client.ConfigCreateQueue(billing, "5002");
                 j.Until(() => j.Client.AstQueuesList.Any(q => q.Queue == "5002" && q.QueueName == "Billing"), "the new queue read back");
                 Assert.Contains("[5002]\nfullname = Billing\nstrategy = ringall\n", j.Pbx.Conf("queues.conf"));
+                Assert.Contains("queue-thereare = 1\nqueue-callswaiting = 1\n", j.Pbx.Conf("queues.conf"));
                 Assert.Contains("exten => 5002,n,Queue(5002)", j.Pbx.Conf("extensions.conf"));
 
                 j.Client.ConfigUpdateQueue(queue("Billing Dept"), "5002");
@@ -285,6 +293,14 @@ namespace AMIgo.Tests
                 j.Until(() => agent().AgentName == "Hal Local" && agent().DefaultCallbackLocation == "1003" && mailboxRead(), "the new local agent read back");
                 Assert.Contains("2103 = n/a!0!1003!5001!1", j.Pbx.Conf("astdb"));
                 Assert.Contains("2103 = 2103,Hal Local,hal@example.com", j.Pbx.Conf("voicemail.conf"));
+                List<string> names2101 = new List<string>();
+                j.Client.AstAgentsList.ListChanged += (s, e) => {
+                    if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemChanged && j.Client.AstAgentsList[e.NewIndex].Agent == "Local/2101")
+                        names2101.Add(j.Client.AstAgentsList[e.NewIndex].AgentName);
+                };
+                Assert.Equal(0, j.Client.ConfigCreateAgent(AgentTypes.Local, "210", "210", "Ida Local", "", "1001", "5000", "1"));
+                j.Until(() => j.Client.AstAgentsList.Any(a => a.Agent == "Local/210" && a.AgentName == "Ida Local"), "Local/210 named");
+                Assert.DoesNotContain("Ida Local", names2101);   // agent 210's mailbox, listed after 2101's, names 210 alone
 
                 Assert.Equal(0, j.Client.ConfigUpdateAgent(AgentTypes.Local, "2103", "2103", "Hal Renamed", "hal@example.com", "1002", "5000", "2"));
                 j.Until(() => agent().AgentName == "Hal Renamed" && agent().MemberOfQueuesConfs == "5000" && mailboxRead(), "the changed local agent read back");

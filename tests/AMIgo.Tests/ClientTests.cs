@@ -25,8 +25,32 @@ namespace AMIgo.Tests
                 Assert.NotEmpty(client.AstAgentsList);
                 Assert.NotEmpty(client.AstConferencesList);
 
+                // the server goes away: the client sees the end of the stream and is no longer logged in
+                pbx.Kill();
+                Assert.True(Ui.Wait(() => client.State == State.RUNNING && states.Last() == State.RUNNING), string.Join(",", states));
+
                 Ui.Stop(form, client);
                 Assert.Equal(State.IDLE, client.State);
+            }
+        }
+
+        [Fact]
+        public void AClientMadeForAUserControlStartsByItselfAndASiteWithoutPortKeepsTheDefault()
+        {
+            using (Pbx pbx = new Pbx()) {
+                Form form = new Form();
+                UserControl panel = new UserControl();
+                form.Controls.Add(panel);
+                form.Show();
+                AMI_Client client;
+                using (Ui.CloseNag()) {
+                    client = new AMI_Client(panel, new AstSite("no port", "", "", "admin", "amigo", true));
+                    Assert.Equal(5038, client.AstMngrPort);
+                    client.Dispose();
+                    client = new AMI_Client(panel, pbx.Site());
+                }
+                Assert.True(Ui.Wait(() => client.State == State.LOGGED && client.AstQueuesList.Count == 2), pbx.Log);
+                Ui.Stop(form, client);
             }
         }
     }

@@ -112,14 +112,14 @@ namespace AMIgo.Tests
             return form;
         }
 
-        /// Answers Yes to the message box titled caption whenever it shows, as the user does
-        static System.Windows.Forms.Timer Confirm(string caption)
+        /// Answers Yes (or answer) to the message box titled caption whenever it shows, as the user does
+        static System.Windows.Forms.Timer Confirm(string caption, string answer = "Yes")
         {
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
             t.Interval = 100;
             t.Tick += delegate {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == caption).ToArray())
-                    All<Button>(f).First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+                    All<Button>(f).First(b => b.Text.Replace("&", "") == answer).PerformClick();
             };
             t.Start();
             return t;
@@ -209,6 +209,8 @@ namespace AMIgo.Tests
             ListViewChannels channels = new ListViewChannels();
             AMIgoCommandPanel panel = new AMIgoCommandPanel();
             channels.ShowInternalChannels = true;
+            Field<ToolStripMenuItem>(channels, "internalToolStripMenuItem").PerformClick();   // Show > Internal, off and on, before a client joins
+            Field<ToolStripMenuItem>(channels, "internalToolStripMenuItem").PerformClick();
             using (Rig r = new Rig(panel, lines, channels)) {
                 List<string> details = new List<string>();
                 r.Client.PeerDetailsEvent += (s, e) => details.Add(e.string_msg);
@@ -259,6 +261,19 @@ namespace AMIgo.Tests
             ListViewQueueMembers members = new ListViewQueueMembers();
             ListViewAgents agents = new ListViewAgents();
             using (Rig r = new Rig(queues, members, agents)) {
+                // line 1002, in 5001, also in 5000: after another 5000 member leaves, its pause shows on its 5000 row
+                Func<string, string, ListViewItem> row = (location, queue) =>
+                    members.AlistView.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Name == location && i.SubItems[2].Text == queue);
+                r.Client.QueueAdd("5000", "SIP/1003", "", "");
+                r.Client.QueueAdd("5000", "SIP/1002", "", "");
+                Assert.True(Ui.Wait(() => row("SIP/1003", "5000") != null && row("SIP/1002", "5000") != null), r.Pbx.Log);
+                r.Client.QueueRemove("5000", "SIP/1003");
+                Assert.True(Ui.Wait(() => row("SIP/1003", "5000") == null), r.Pbx.Log);
+                r.Client.QueuePause("5000", "SIP/1002", "true");
+                Assert.True(Ui.Wait(() => row("SIP/1002", "5000").SubItems[6].Text == "1"), r.Pbx.Log);
+                r.Client.QueueRemove("5000", "SIP/1002");
+                Assert.True(Ui.Wait(() => row("SIP/1002", "5000") == null), r.Pbx.Log);
+
                 // line 1003 added to queue 5001, paused, unpaused, removed
                 Select(queues, "5001");
                 Pick(queues, "lineToolStripMenuItem", "toolStripComboBoxLines", "SIP/1003");
@@ -285,6 +300,9 @@ namespace AMIgo.Tests
                 Select(agents, "Local/2101");
                 Pick(agents, "loginToolStripMenuItem", "toolStripComboBoxCBLoginQueueList", "5000", "toolStripComboBoxLineList", "1003");
                 Assert.True(Ui.Wait(() => Cell(members, "Local/2101", "Queue") == "5000"), r.Pbx.Log);
+                Select(members, "Local/2101");
+                Click(members, "toolStripMenuItemPause");
+                Assert.True(Ui.Wait(() => Cell(members, "Local/2101", "Paused") == "1"), r.Pbx.Log);
                 Select(agents, "Local/2101");
                 Pick(agents, "logoffToolStripMenuItem", "toolStripComboBoxLogoffQueueList", "5000");
                 Assert.True(Ui.Wait(() => Cell(members, "Local/2101", "Queue") == null), r.Pbx.Log);
@@ -338,6 +356,15 @@ namespace AMIgo.Tests
                 command.Text = "sip show peers";
                 Field<ToolStripButton>(panel, "toolStripButtonSend").PerformClick();
                 Assert.True(Ui.Wait(() => result.Text.Contains("1002/1002") && result.Text.Contains("sip peers [")), result.Text);
+
+                // the listing of the PBX's config folder, as a dialplan's UserEvent gives it (another manager session sends it here), fills the files box
+                ToolStripComboBox files = Field<ToolStripComboBox>(panel, "toolStripComboBoxFiles");
+                using (System.Net.Sockets.TcpClient dialplan = new System.Net.Sockets.TcpClient("127.0.0.1", r.Pbx.Port)) {
+                    byte[] actions = System.Text.Encoding.ASCII.GetBytes("Action: Login\r\nUsername: admin\r\nSecret: amigo\r\n\r\n"
+                        + "Action: UserEvent\r\nUserEvent: UserCommand\r\nCommand: ls /etc/asterisk\r\nCommandResult: success\r\nRc: 0\r\nResult: queues.conf\r\n\r\n");
+                    dialplan.GetStream().Write(actions, 0, actions.Length);
+                    Assert.True(Ui.Wait(() => files.Items.Contains("queues.conf")), r.Pbx.Log);
+                }
 
                 Field<ToolStripButton>(panel, "toolStripButtonDisconnect").PerformClick();
                 Assert.True(Ui.Wait(() => r.Client.State == State.IDLE), r.Pbx.Log);
@@ -483,6 +510,39 @@ namespace AMIgo.Tests
                 Assert.True(Ui.Wait(() => r.Pbx.Conf("meetme.conf").Contains("audiobuffers = 64")), r.Pbx.Conf("meetme.conf"));
                 Assert.True(Ui.Wait(() => Field<ToolStripStatusLabel>(editor, "toolStripStatusLabel").Text.Contains("updated")), r.Pbx.Log);
                 form.Close();
+
+                // agents.conf: a line whose deletion (Delete key) is refused stays; a line changed, then changed again from what it shows
+                Field<ToolStripComboBox>(files, "toolStripComboBoxFname").SelectedItem = "agents.conf";
+                Field<ToolStripButton>(files, "toolStripButtonGet").PerformClick();
+                form = (AMIgoConfigEditorForm)OpenForm("Asterisk Configuration file editor");
+                editor = All<AMIgoConfigEditorPanel>(form).Single();
+                DataGridView grid = Field<DataGridView>(editor, "dataGridView1");
+                DataGridViewRow eve = grid.Rows.Cast<DataGridViewRow>().First(w => ("" + w.Cells["Value"].Value).Contains("Eve Agent"));
+                using (Confirm("Delete Line", "No"))
+                    editor.GetType().GetMethod("dataGridView1_UserDeletingRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { grid, new DataGridViewRowCancelEventArgs(eve) });
+                Edit(grid, "Dave Agent", "2001,2001,Dave Agents");
+                Field<ToolStripButton>(editor, "toolStripButtonUpdate").PerformClick();
+                Assert.True(Ui.Wait(() => r.Pbx.Conf("agents.conf").Contains("agent => 2001,2001,Dave Agents\n")), r.Pbx.Conf("agents.conf"));
+                Assert.Contains("agent => 2002,2002,Eve Agent", r.Pbx.Conf("agents.conf"));
+                DataGridViewCell dave = grid.Rows.Cast<DataGridViewRow>().First(w => ("" + w.Cells["Value"].Value).Contains("Dave Agents")).Cells["Value"];
+                dave.Value = dave.Value.ToString().Replace("Agents", "Smith");
+                Field<ToolStripButton>(editor, "toolStripButtonUpdate").PerformClick();
+                Assert.True(Ui.Wait(() => r.Pbx.Conf("agents.conf").Contains("agent => 2001,2001,Dave Smith\n")), r.Pbx.Conf("agents.conf"));
+                form.Close();
+
+                // the editor form on a context's lines saves its changes; loaded with a category, it saves it when closed
+                int voicemenus = r.Client.GetDicoIndexInList(r.Client._ExtensionsConfigList, "voicemenus");
+                form = new AMIgoConfigEditorForm(r.Client, "extensions.conf", "voicemenus", r.Client._ExtensionsConfigList[voicemenus].Where(p => p.Key != "FileName" && p.Key != "Category").Select(p => p.Value).ToArray());
+                form.Show();
+                editor = All<AMIgoConfigEditorPanel>(form).Single();
+                Edit(Field<DataGridView>(editor, "dataGridView1"), "Background(welcome)", "7000,n,Background(goodbye)");
+                Field<ToolStripButton>(editor, "toolStripButtonUpdate").PerformClick();
+                Assert.True(Ui.Wait(() => r.Pbx.Conf("extensions.conf").Contains("exten => 7000,n,Background(goodbye)")), r.Pbx.Conf("extensions.conf"));
+                Ui.Wait(() => false, 500);   // the file read back
+                form.LoadConfigCategory(r.Client._ExtensionsConfigList, r.Client.GetDicoIndexInList(r.Client._ExtensionsConfigList, "applications"));
+                Edit(Field<DataGridView>(editor, "dataGridView1"), "Echo()", "6000,n,Wait(1)");
+                using (Confirm("Config File modified")) form.Close();
+                Assert.True(Ui.Wait(() => r.Pbx.Conf("extensions.conf").Contains("exten => 6000,n,Wait(1)")), r.Pbx.Conf("extensions.conf"));
             }
         }
 

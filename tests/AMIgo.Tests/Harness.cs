@@ -42,6 +42,9 @@ namespace AMIgo.Tests
 
         public string Conf(string file) { return File.ReadAllText(Path.Combine(ConfDir, file)); }
 
+        /// Ends the stand-in: its connections close as a server's do when it stops
+        public void Kill() { _process.Kill(); _process.WaitForExit(); }
+
         public AstSite Site(string secret = "amigo")
         {
             return new AstSite("stand-in", "127.0.0.1", Port.ToString(), "admin", secret, true);
@@ -49,7 +52,7 @@ namespace AMIgo.Tests
 
         public void Dispose()
         {
-            try { _process.Kill(); } catch (InvalidOperationException) { }
+            try { if (!_process.HasExited) _process.Kill(); } catch (InvalidOperationException) { }
             Directory.Delete(ConfDir, true);
         }
     }

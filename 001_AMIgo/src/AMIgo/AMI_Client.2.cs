@@ -45,7 +45,7 @@ namespace AMIgo
                         
                         for (j = 0;j<InStrs.Length;j++)
                         {
-                            if (InStrs[j].Substring(0, 7) == "Result:")
+                            if (InStrs[j].StartsWith("Result:"))
                             {
                                 break;
                             }

@@ -26,7 +26,9 @@ namespace AMIgo
             _ParentControl = ParentControl;
             AstMngrSiteName = Site.SiteName;
             AstMngrHost = Site.Host;
-            AstMngrPort = Int32.Parse(Site.Port);
+            if (Site.Port != null && Site.Port != "") {
+                AstMngrPort = Int32.Parse(Site.Port);
+            }
             AstMngrUserName = Site.UserName;
             AstMngrPassword = Site.Password;
 
@@ -203,9 +205,10 @@ namespace AMIgo
         {
             System.Windows.Forms.Timer t = (System.Windows.Forms.Timer)sender;
             t.Enabled = false;
+            t.Dispose();
 
-            ((Form)_ParentControl).FormClosing -= new FormClosingEventHandler(MainFormClosingHandler);
-            ((Form)_ParentControl).Close();
+            _ParentControl.FindForm().FormClosing -= new FormClosingEventHandler(MainFormClosingHandler);
+            _ParentControl.FindForm().Close();
         }
         /// <summary>
         /// Method called by constructor to start th timer
@@ -230,8 +233,8 @@ namespace AMIgo
                     _ParentControl = Application.OpenForms[0];
                 }
 
-                if (_ParentControl != null) {
-                    ((Form)_ParentControl).FormClosing += new FormClosingEventHandler(MainFormClosingHandler);
+                if (_ParentControl != null && _ParentControl.FindForm() != null) {
+                    _ParentControl.FindForm().FormClosing += new FormClosingEventHandler(MainFormClosingHandler);
                 }
 
                 if (AutoStart && _ParentControl != null) {
@@ -451,6 +454,10 @@ namespace AMIgo
                     }
                 } while ((str != null) && (str != ""));
 
+                if (str == null && sb.Length == 0) {
+                    doDisconnect(); // end of stream: the server closed the connection
+                    return ret;
+                }
                 _TcpClient.Client.Blocking = true;
                 s = sb.ToString();
                 ret = s.Length;

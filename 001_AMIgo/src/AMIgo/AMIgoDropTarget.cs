@@ -283,8 +283,8 @@ namespace AMIgo
                     else
                     {
                         string[] _channel = _dstitem.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
-                        AMI_ClientInstance.ChannelRedirect(SrcItem.Name, _context, _channel[0], "1");
-                        this.textBoxDest.Text = _channel[0];
+                        AMI_ClientInstance.ChannelRedirect(SrcItem.Name, _context, _channel[_channel.Length - 1], "1");
+                        this.textBoxDest.Text = _channel[_channel.Length - 1];
                     }
 
                 }
@@ -392,7 +392,7 @@ namespace AMIgo
                 }
                 else
                 {
-                    this.toolStripStatusLabel1.Text = "Redirected: " + _originateFrom + " To: " + _originateTo + "@" + _context;
+                    this.toolStripStatusLabel1.Text = "Redirected: " + SrcItem.Name + " To: " + this.textBoxDest.Text + "@" + _context;
                 }
             }
         }

@@ -291,7 +291,7 @@ namespace AMIgo
                     }
                 }
 
-                ConfigUpdateLines("extensions.conf", "extensions.conf", Actions, true);
+                Result = ConfigUpdateLines("extensions.conf", "extensions.conf", Actions, true);
             }
             return Result;
         }
@@ -303,6 +303,7 @@ namespace AMIgo
             if (TestLoggedAndVersion(1, 4))
             {
                 CLI_SendCommand("dialplan add extension " + Extension + "," + Priority + "," + App + "," + AppData + " into " + Context + " replace");
+                Result = 0;
             }
             return Result;
         }
@@ -753,7 +754,7 @@ namespace AMIgo
             string Channel;
             string Temp = "";
             AstUsersObject AstObj;
-            Channel = ExtractFromMsg(InStrs, "Channel: ");
+            Channel = ExtractFromMsg(InStrs, (!_HasZAP && _HasDAHDI) ? "DAHDIChannel: " : "Channel: ");
             Index = GetUserObjIndexByName(Channel);
             if (Index != -1)
                 AstObj = _astObjList[Index];

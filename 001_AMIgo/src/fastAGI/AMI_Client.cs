@@ -59,7 +59,7 @@ namespace AMIgo
 								for (int ii = 0; ii < _astObjList.Count; ii++)
 								{
 									if (_astObjList[ii].ChannelType == channeltype)
-									 if (((channeltype == "Zap" || channeltype == "DAHDI") && _astObjList[ii].ObjName == zapchan) || ((channeltype != "Zap" || channeltype != "DAHDI") && _astObjList[ii].ObjName == category))
+									 if (((channeltype == "Zap" || channeltype == "DAHDI") && _astObjList[ii].ObjName == zapchan) || ((channeltype != "Zap" && channeltype != "DAHDI") && _astObjList[ii].ObjName == category))
 									{
 										_astObjList[ii].UserDictionary = _UsersConfigList[i];
 										if (_astObjList[ii].Context == null && context != null) { _astObjList[ii].Context = context; }
@@ -410,7 +410,7 @@ namespace AMIgo
 										for (j = 0; j < _astAgentsList.Count; j++)
 										{
 											string Agent = "Local/" + agentno;
-											if (_astAgentsList[j].Agent.IndexOf(Agent) != -1)
+											if (_astAgentsList[j].Agent == Agent)
 											{
 												AstAgent agent = _astAgentsList[j];
 												if (stringdelim.Length > 3)
@@ -517,12 +517,13 @@ namespace AMIgo
 						{
 							if (_DialplanQueuesList == null) _DialplanQueuesList = new List<string>(); else _DialplanQueuesList.Clear();
 						 }
+						string current = "";
 						for (i = 4; i < InStrs.Length; i++)
 						{
 							string[] strs = InStrs[i].Split(new string[] { "=>" }, StringSplitOptions.RemoveEmptyEntries);
 							if (strs.Length > 1)
 							{
-								string current = "", dp = strs[0].Trim().Replace("\'", ""), noop = "";
+								string dp = strs[0].Trim().Replace("\'", ""), noop = "";
 								int indexexteninorderstart, indexexteninorderend;
 
 								if ((indexexteninorderstart = strs[1].IndexOf("noop(", StringComparison.CurrentCultureIgnoreCase)) != -1)

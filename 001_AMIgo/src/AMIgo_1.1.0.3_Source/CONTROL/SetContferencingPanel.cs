@@ -81,6 +81,7 @@ namespace AMIgo
             if (myGeneralIndex == -1)
             {
                 myGeneralDico = new Dictionary<string, string>();
+                myGeneralDico.Add("Category", "general");
                 AMI_ClientInstance._ConferencesConfigList.Add(myGeneralDico);
             }
             else myGeneralDico = AMI_ClientInstance._ConferencesConfigList[myGeneralIndex];

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -8,6 +9,8 @@ internal static class Snd
     private static extern int waveOutOpen(out IntPtr h, int dev, ref Wfx f, IntPtr cb, IntPtr inst, int fl);
     [DllImport("winmm.dll")]
     private static extern int waveOutPrepareHeader(IntPtr h, IntPtr hdr, int sz);
+    [DllImport("winmm.dll")]
+    private static extern int waveOutUnprepareHeader(IntPtr h, IntPtr hdr, int sz);
     [DllImport("winmm.dll")]
     private static extern int waveOutWrite(IntPtr h, IntPtr hdr, int sz);
     [DllImport("winmm.dll")]
@@ -48,6 +51,8 @@ internal static class Snd
     }
 
     private static IntPtr h;
+    private static IntPtr buf;
+    private static readonly List<IntPtr> hdrs = new List<IntPtr>();
     public static bool Ok;
 
     public static void Play(short[] d)
@@ -61,7 +66,7 @@ internal static class Snd
             bps = 44100 * 4
         };
         if (waveOutOpen(out h, -1, ref f, IntPtr.Zero, IntPtr.Zero, 0) != 0) return;
-        var buf = Marshal.AllocHGlobal(d.Length * 2);
+        buf = Marshal.AllocHGlobal(d.Length * 2);
         Marshal.Copy(d, 0, buf, d.Length);
         var chunk = 176400;
         var bytes = d.Length * 2;
@@ -72,6 +77,7 @@ internal static class Snd
                 len = Math.Min(chunk, bytes - o)
             };
             var ph = Marshal.AllocHGlobal(hs);
+            hdrs.Add(ph);
             Marshal.StructureToPtr(hd, ph, false);
             waveOutPrepareHeader(h, ph, hs);
             waveOutWrite(h, ph, hs);
@@ -94,6 +100,13 @@ internal static class Snd
     {
         if (!Ok) return;
         waveOutReset(h);
+        var hs = Marshal.SizeOf(typeof(Hdr));
+        foreach (var ph in hdrs) {
+            waveOutUnprepareHeader(h, ph, hs);
+            Marshal.FreeHGlobal(ph);
+        }
+        hdrs.Clear();
+        Marshal.FreeHGlobal(buf);
         waveOutClose(h);
         Ok = false;
     }

@@ -367,7 +367,7 @@ namespace AMIgo
         public void RefreshDisplay()
         {
             this.ClearAll();
-            for (int ListIndex = 0; ListIndex < this.AMI_ClientInstance.AstChannelsList.Count; ListIndex++)
+            for (int ListIndex = 0; this.AMI_ClientInstance != null && ListIndex < this.AMI_ClientInstance.AstChannelsList.Count; ListIndex++)
             {
                 this.AddObject(this.AMI_ClientInstance.AstChannelsList[ListIndex], ListIndex);
             }
@@ -587,7 +587,7 @@ namespace AMIgo
         }
         private void toolStripComboBoxConferencesList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (AMI_ClientInstance != null && listView.SelectedItems.Count > 0)
+            if (AMI_ClientInstance != null && listView.SelectedItems.Count > 0 && toolStripComboBoxConferencesList.SelectedItem != null)
             {
                 ListViewItem item = listView.SelectedItems[0];
                 string tempString = toolStripComboBoxConferencesList.Text;
@@ -608,7 +608,7 @@ namespace AMIgo
         }
         private void toolStripComboBoxApplicationsList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (AMI_ClientInstance != null && listView.SelectedItems.Count > 0)
+            if (AMI_ClientInstance != null && listView.SelectedItems.Count > 0 && toolStripComboBoxApplicationsList.SelectedItem != null)
             {
                 ListViewItem item = listView.SelectedItems[0];
                 string tempString = toolStripComboBoxApplicationsList.Text;

@@ -301,12 +301,20 @@ namespace AMIgo
                 if ((idx != -1))
                 {
                     listViewFrom.Items[idx].Name = Obj.Channel1;
+                    listViewFrom.Items[idx].Text = Obj.CallerID1;
+                    listViewFrom.Items[idx].SubItems[1].Text = Obj.CallerName1;
+                    listViewFrom.Items[idx].SubItems[2].Text = Obj.Channel1;
+                    listViewFrom.Items[idx].SubItems[3].Text = Obj.UniqueID1;
                     listViewFrom.Items[idx].Tag = ObjIndex;
                 }
                 idx = GetItemIndexByTagKey(listViewTo, ObjIndex);
                 if ((idx != -1))
                 {
                     listViewTo.Items[idx].Name = Obj.Channel2;
+                    listViewTo.Items[idx].Text = Obj.CallerID2;
+                    listViewTo.Items[idx].SubItems[1].Text = Obj.CallerName2;
+                    listViewTo.Items[idx].SubItems[2].Text = Obj.Channel2;
+                    listViewTo.Items[idx].SubItems[3].Text = Obj.UniqueID2;
                     listViewTo.Items[idx].Tag = ObjIndex;
                 }
             }
@@ -319,7 +327,7 @@ namespace AMIgo
         public void RefreshDisplay()
         {
             ClearAll();
-            for (int i = 0; i < AMI_ClientInstance.AstCallsList.Count; i++)
+            for (int i = 0; AMI_ClientInstance != null && i < AMI_ClientInstance.AstCallsList.Count; i++)
             {
                 AstCall Obj = AMI_ClientInstance.AstCallsList[i];
                 AddObject(Obj, i);

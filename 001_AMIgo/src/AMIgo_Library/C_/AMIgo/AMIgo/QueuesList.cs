@@ -150,7 +150,7 @@ namespace AMIgo
             ListViewItem item = new ListViewItem();
             item.Tag = NewItemIndex;
             item.Name = Obj.Queue;
-            item.Text = Obj.Queue + ( (Obj.QueueName != null) ? Obj.QueueName : "");
+            item.Text = Obj.Queue;
             item.SubItems.Add(Obj.QueueName);
             item.SubItems[0].Tag = ObjectType.AstQueue;
             item.SubItems.Add(Obj.Calls);
@@ -523,7 +523,7 @@ namespace AMIgo
         {
             if (AMI_ClientInstance != null)
             {
-                ListViewItem item = listView.SelectedItems[0];
+                ListViewItem item = listView.SelectedItems.Count > 0 ? listView.SelectedItems[0] : null;
                 if (item != null)
                 {
                     // check extension
@@ -576,7 +576,7 @@ namespace AMIgo
         {
             if (this.AMI_ClientInstance != null)
             {
-                ListViewItem item = listView.SelectedItems[0];
+                ListViewItem item = listView.SelectedItems.Count > 0 ? listView.SelectedItems[0] : null;
                 if (item != null)
                 {
                     this.AMI_ClientInstance.QueueAdd(item.Text, toolStripComboBoxLines.Text, "", "");
@@ -612,7 +612,7 @@ namespace AMIgo
         {
             int index;
 
-            ListViewItem item = listView.SelectedItems[0];
+            ListViewItem item = listView.SelectedItems.Count > 0 ? listView.SelectedItems[0] : null;
             if (this.AMI_ClientInstance != null && item != null)
             {
                 // retrieve the Dict index of the queue
