@@ -207,8 +207,9 @@ namespace AMIgo
             t.Enabled = false;
             t.Dispose();
 
-            _ParentControl.FindForm().FormClosing -= new FormClosingEventHandler(MainFormClosingHandler);
-            _ParentControl.FindForm().Close();
+            Form ParentForm = _ParentControl.FindForm();
+            ParentForm.FormClosing -= new FormClosingEventHandler(MainFormClosingHandler);
+            ParentForm.Close();
         }
         /// <summary>
         /// Method called by constructor to start th timer
@@ -233,8 +234,9 @@ namespace AMIgo
                     _ParentControl = Application.OpenForms[0];
                 }
 
-                if (_ParentControl != null && _ParentControl.FindForm() != null) {
-                    _ParentControl.FindForm().FormClosing += new FormClosingEventHandler(MainFormClosingHandler);
+                Form ParentForm = _ParentControl != null ? _ParentControl.FindForm() : null;
+                if (ParentForm != null) {
+                    ParentForm.FormClosing += new FormClosingEventHandler(MainFormClosingHandler);
                 }
 
                 if (AutoStart && _ParentControl != null) {
