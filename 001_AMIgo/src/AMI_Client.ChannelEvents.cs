@@ -411,21 +411,21 @@ namespace AMIgo
 			}
 			if ((nAstObjIdx = GetChannelObjIndexByUniqueID(uniqueId1)) != -1)
 			{
-				AstChannel au = _astChannelsList[nAstObjIdx];
+				AstChannel channel1Call = _astChannelsList[nAstObjIdx];
 
-				au.State = "Up";
-				au.TimeStamp = ExtractFromMsg(InStrs, "Timestamp: ");
-				_astChannelsList[nAstObjIdx] = au;
-				OnAstChannelEvent(new AstChannelEventArgs(InStrs, au));
+				channel1Call.State = "Up";
+				channel1Call.TimeStamp = ExtractFromMsg(InStrs, "Timestamp: ");
+				_astChannelsList[nAstObjIdx] = channel1Call;
+				OnAstChannelEvent(new AstChannelEventArgs(InStrs, channel1Call));
 			}
 			if ((nAstObjIdx = GetChannelObjIndexByUniqueID(uniqueId2)) != -1)
 			{
-				AstChannel av = _astChannelsList[nAstObjIdx];
+				AstChannel channel2Call = _astChannelsList[nAstObjIdx];
 
-				av.State = "Up";
-				av.TimeStamp = ExtractFromMsg(InStrs, "Timestamp: ");
-				_astChannelsList[nAstObjIdx] = av;
-				OnAstChannelEvent(new AstChannelEventArgs(InStrs, av));
+				channel2Call.State = "Up";
+				channel2Call.TimeStamp = ExtractFromMsg(InStrs, "Timestamp: ");
+				_astChannelsList[nAstObjIdx] = channel2Call;
+				OnAstChannelEvent(new AstChannelEventArgs(InStrs, channel2Call));
 			}
 
 		}
@@ -725,40 +725,40 @@ namespace AMIgo
 			eventStr = ExtractFromMsg(InStrs, "Event: ");
 			if (uniqueId != "")
 			{
-				AstQueueEntry nAstQueue;
+				AstQueueEntry nAstEntry;
 				if ((nAstObjIdx = GetQueueEntryIndexByUniqueId(uniqueId)) != -1)
 				{
-					nAstQueue = _astQueuesEntriesList[nAstObjIdx];
+					nAstEntry = _astQueuesEntriesList[nAstObjIdx];
 				}
 				else
-					nAstQueue = new AstQueueEntry();
+					nAstEntry = new AstQueueEntry();
 
 				if (nAstObjIdx != -1 && eventStr == "Leave")
 				{
-					OnQueueEntryEvent(new QueueEntryEventArgs(InStrs, nAstQueue));
+					OnQueueEntryEvent(new QueueEntryEventArgs(InStrs, nAstEntry));
 					_astQueuesEntriesList.RemoveAt(nAstObjIdx);
 					QueueGetStatus();
 					return;
 				}
 
-				nAstQueue.Queue = ExtractFromMsg(InStrs, "Queue: ");
-				nAstQueue.Position = ExtractFromMsg(InStrs, "Position: ");
-				nAstQueue.Count = ExtractFromMsg(InStrs, "Count: ");
-				nAstQueue.Channel = ExtractFromMsg(InStrs, "Channel: ");
-				nAstQueue.CallerID = ExtractFromMsg(InStrs, "CallerID: ");
-				nAstQueue.CallerIDName = ExtractFromMsg(InStrs, "CallerIDName: ");
-				nAstQueue.Wait = ExtractFromMsg(InStrs, "Wait: ");
-				nAstQueue.Uniqueid = ExtractFromMsg(InStrs, "Uniqueid: ");
+				nAstEntry.Queue = ExtractFromMsg(InStrs, "Queue: ");
+				nAstEntry.Position = ExtractFromMsg(InStrs, "Position: ");
+				nAstEntry.Count = ExtractFromMsg(InStrs, "Count: ");
+				nAstEntry.Channel = ExtractFromMsg(InStrs, "Channel: ");
+				nAstEntry.CallerID = ExtractFromMsg(InStrs, "CallerID: ");
+				nAstEntry.CallerIDName = ExtractFromMsg(InStrs, "CallerIDName: ");
+				nAstEntry.Wait = ExtractFromMsg(InStrs, "Wait: ");
+				nAstEntry.Uniqueid = ExtractFromMsg(InStrs, "Uniqueid: ");
 
 				if (nAstObjIdx == -1)
 				{
-					_astQueuesEntriesList.Add(nAstQueue);
+					_astQueuesEntriesList.Add(nAstEntry);
 				}
 				else
 				{
-					_astQueuesEntriesList[nAstObjIdx] = nAstQueue;
+					_astQueuesEntriesList[nAstObjIdx] = nAstEntry;
 				}
-				OnQueueEntryEvent(new QueueEntryEventArgs(InStrs, nAstQueue));
+				OnQueueEntryEvent(new QueueEntryEventArgs(InStrs, nAstEntry));
 				if (eventStr == "Join")
 				{
 					QueueGetStatus();

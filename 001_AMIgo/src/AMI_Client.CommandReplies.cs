@@ -19,8 +19,8 @@ namespace AMIgo
 		/// </param>
 		private void ParseConfigFile(string[] InStrs)
 		{
-			string text = ExtractFromMsg(InStrs, "ActionID: ");
-			string[] stringdelim = text.Split(new string[] { ": " }, StringSplitOptions.RemoveEmptyEntries);
+			string actionId = ExtractFromMsg(InStrs, "ActionID: ");
+			string[] stringdelim = actionId.Split(new string[] { ": " }, StringSplitOptions.RemoveEmptyEntries);
 			if (stringdelim.Length > 1)
 			{
 				for (int i = 0; i < InStrs.Length; i++)
@@ -202,7 +202,7 @@ namespace AMIgo
 		private void ParseCommand(string[] InStrs)
 		{
 			int i = 0, j = 0, index;
-			string str1 = "", data = "";
+			string command = "", data = "";
 
 			if (InStrs.Length > 2 && InStrs[2].IndexOf("ActionID:") == -1)
 			{
@@ -215,15 +215,15 @@ namespace AMIgo
 				string[] stringdelim = InStrs[2].Split(new string[] { ": " }, StringSplitOptions.None);
 				if (stringdelim.Length > 2)
 				{
-					str1 = stringdelim[2].Trim();
-					OnCommandOutputEvent(new CmdResultEventArgs(str1, 0, string.Join("\r\n", InStrs, 3, InStrs.Length - 3)));
-					if (str1 == "show version" || str1 == "core show version")
+					command = stringdelim[2].Trim();
+					OnCommandOutputEvent(new CmdResultEventArgs(command, 0, string.Join("\r\n", InStrs, 3, InStrs.Length - 3)));
+					if (command == "show version" || command == "core show version")
 					{
 						if(InStrs.Length > 3)
 						{
 							if (InStrs[3].IndexOf("No such command") != -1)
 							{
-								if (str1.IndexOf("core", StringComparison.CurrentCultureIgnoreCase) != -1)
+								if (command.IndexOf("core", StringComparison.CurrentCultureIgnoreCase) != -1)
 									CLI_SendCommand("show version");
 								else
 									CLI_SendCommand("core show version");
@@ -255,7 +255,7 @@ namespace AMIgo
 							ChannelsGetTypes();
 						}
 					}
-					else if (str1 == "core show channeltypes" || str1 == "show channeltypes")
+					else if (command == "core show channeltypes" || command == "show channeltypes")
 					{
 						_HasAgent = false; _HasIAX2 = false; _HasLocal = false; _HasSIP = false; _HasZAP = false; _HasDAHDI = false;
 						for (i = 4; i < InStrs.Length - 1; i++)
@@ -285,7 +285,7 @@ namespace AMIgo
 							OnStateChangeEvent(new StateChangeEventArgs(AMI_ClientState.READY, "Logged"));// sets stage to Settings.Logged state
 						}
 					}
-					else if ((str1.Length >= 16 && str1.Substring(0, 16) == "zap show channel") || (str1.Length >= 18 && str1.Substring(0, 18) == "dahdi show channel"))
+					else if ((command.Length >= 16 && command.Substring(0, 16) == "zap show channel") || (command.Length >= 18 && command.Substring(0, 18) == "dahdi show channel"))
 					{
 						if(InStrs.Length > 3)
 						if (InStrs[3].IndexOf("not found") != -1)
@@ -296,16 +296,16 @@ namespace AMIgo
 						for (i = 3; i < InStrs.Length - 1; i++) data += InStrs[i] + "\r\n";
 						OnPeerDetailsEvent(new StringMsgEventArgs(data));
 					}
-					else if ((str1.Length >= 12 && str1.Substring(0, 12) == "show channel") || (str1.Length >= 17 && str1.Substring(0, 17) == "core show channel"))
+					else if ((command.Length >= 12 && command.Substring(0, 12) == "show channel") || (command.Length >= 17 && command.Substring(0, 17) == "core show channel"))
 					{
 						for (i = 3; i < InStrs.Length; i++)
 						{
-							string[] str2 = InStrs[i].Split(new string[] { ": " }, StringSplitOptions.None);
-							data += str2[0].Trim() + ((str2.Length > 1) ? (": " + str2[1] + "\r\n") : "\r\n");
+							string[] parts = InStrs[i].Split(new string[] { ": " }, StringSplitOptions.None);
+							data += parts[0].Trim() + ((parts.Length > 1) ? (": " + parts[1] + "\r\n") : "\r\n");
 						}
 						OnChannelDetailsEvent(new StringMsgEventArgs(data));
 					}
-					else if ((index = str1.IndexOf("iax2 show peer")) != -1)
+					else if ((index = command.IndexOf("iax2 show peer")) != -1)
 					{
 						
 						if (InStrs.Length > 3)
@@ -322,7 +322,7 @@ namespace AMIgo
 						}
 						OnPeerDetailsEvent(new StringMsgEventArgs(data));
 					}
-					else if (str1 == "help" || str1 == "core show help")
+					else if (command == "help" || command == "core show help")
 					{
 						if (InStrs.Length < 5)
 						{
@@ -354,7 +354,7 @@ namespace AMIgo
 						OnCommandListEvent(new RawMngrMsgEventArgs(Cmndlist));
 						OnCmdResultEvent(new CmdResultEventArgs("CLI Commands", 0, "Message: " + count.ToString() + " CLI commands\r\n"));
 					}
-					else if (str1 == "show modules" || str1 == "module show")
+					else if (command == "show modules" || command == "module show")
 					{
 						if (InStrs.Length > 6)
 						{
@@ -374,7 +374,7 @@ namespace AMIgo
 							OnCmdResultEvent(new CmdResultEventArgs("Show Modules", 0, "Message: " + (InStrs.Length - 6).ToString() + " Modules loaded\r\n"));
 						}
 					}
-					else if (str1 == "voicemail show users" || (str1 == "show voicemail users" && InStrs.Length > 6))
+					else if (command == "voicemail show users" || (command == "show voicemail users" && InStrs.Length > 6))
 					{
 						if (InStrs.Length > 6)
 						{
@@ -437,7 +437,7 @@ namespace AMIgo
 							OnStateChangeEvent(new StateChangeEventArgs(AMI_ClientState.READY, "Logged"));
 						}
 					}
-					else if (str1 == "database show Local")
+					else if (command == "database show Local")
 					{
 						AstAgent agent;
 						if (_AgentsConfigList == null) _AgentsConfigList = new List<Dictionary<string, string>>();
@@ -499,21 +499,21 @@ namespace AMIgo
 						}
 						ConfigGetVoicemail();
 					}
-					else if (str1.IndexOf("dialplan show") != -1)
+					else if (command.IndexOf("dialplan show") != -1)
 					{
-						if (str1.IndexOf("applications") != -1)
+						if (command.IndexOf("applications") != -1)
 						{
 							if (_DialplanApplicationsList == null) _DialplanApplicationsList = new List<string>(); else _DialplanApplicationsList.Clear();
 						}
-						else if (str1.IndexOf("conferences") != -1)
+						else if (command.IndexOf("conferences") != -1)
 						{
 							if (_DialplanConferencesList == null) _DialplanConferencesList = new List<string>(); else _DialplanConferencesList.Clear();
 						}
-						else if (str1.IndexOf("voicemenus") != -1)
+						else if (command.IndexOf("voicemenus") != -1)
 						{
 							if (_DialplanVoiceMenusList == null) _DialplanVoiceMenusList = new List<string>(); else _DialplanVoiceMenusList.Clear();
 						}
-						else if (str1.IndexOf("queues") != -1)
+						else if (command.IndexOf("queues") != -1)
 						{
 							if (_DialplanQueuesList == null) _DialplanQueuesList = new List<string>(); else _DialplanQueuesList.Clear();
 						 }
@@ -538,11 +538,11 @@ namespace AMIgo
 								if (dp != current && dp.Length > 1)
 								if (strs[0].IndexOf("_") == -1)
 								{
-									if (str1.IndexOf("applications") != -1)
+									if (command.IndexOf("applications") != -1)
 									{
 										_DialplanApplicationsList.Add(dp + ((noop.Length > 0) ? ("-" + noop) : ""));
 									}
-									else if (str1.IndexOf("conferences") != -1)
+									else if (command.IndexOf("conferences") != -1)
 									{
 										string Options = "";
 										_DialplanConferencesList.Add(dp + ((noop.Length > 0) ? ("-" + noop) : ""));
@@ -567,11 +567,11 @@ namespace AMIgo
 											}
 										}
 									}
-									else if (str1.IndexOf("voicemenus") != -1)
+									else if (command.IndexOf("voicemenus") != -1)
 									{
 										_DialplanVoiceMenusList.Add(dp + ((noop.Length > 0) ? ("-" + noop) : ""));
 									}
-									else if (str1.IndexOf("queues") != -1)
+									else if (command.IndexOf("queues") != -1)
 									{
 										_DialplanQueuesList.Add(dp + ((noop.Length > 0) ? ("-" + noop) : ""));
 									}

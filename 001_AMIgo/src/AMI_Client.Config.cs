@@ -320,14 +320,14 @@ namespace AMIgo
 
         public int ConfigUpdateDefaultInclude(string IncludeValue)
         {
-            int counter;
+            int categoryIndex;
             bool includeTest = false;
             int ret = -1;
             if (TestLoggedAndVersion(1, 4))
             {
-                if ((counter = GetDicoIndexInList(_ExtensionsConfigList, "default")) != -1)
+                if ((categoryIndex = GetDicoIndexInList(_ExtensionsConfigList, "default")) != -1)
                 {
-                    foreach (KeyValuePair<string, string> entry in _ExtensionsConfigList[counter])
+                    foreach (KeyValuePair<string, string> entry in _ExtensionsConfigList[categoryIndex])
                     {
                         if (entry.Value.IndexOf("include", StringComparison.CurrentCultureIgnoreCase) != -1
                             && entry.Value.IndexOf(IncludeValue, StringComparison.CurrentCultureIgnoreCase) != -1)
@@ -438,10 +438,10 @@ namespace AMIgo
             {
                 bool agentCatExists = false, agentAlreadyExists = false;
                 string existingLine = "";
-                int counter = -1;
+                int agentIndex = -1;
                 if (AgentType == AgentTypes.Agent)
                 {
-                    if ((counter = GetAgentIndexByAgent("Agent/" + AgentNo)) != -1)
+                    if ((agentIndex = GetAgentIndexByAgent("Agent/" + AgentNo)) != -1)
                     {
                         OnErrorEvent(new StringMsgEventArgs("Channel Agent Already exists"));
                         return -1;
@@ -476,7 +476,7 @@ namespace AMIgo
                 }
                 else if (AgentType == AgentTypes.Local)
                 {
-                    if ((counter = GetAgentIndexByAgent("Local/" + AgentNo)) != -1)
+                    if ((agentIndex = GetAgentIndexByAgent("Local/" + AgentNo)) != -1)
                     {
                         OnErrorEvent(new StringMsgEventArgs("Local Agent Already exists"));
                         return -1;
@@ -502,16 +502,16 @@ namespace AMIgo
             string AgentEmail, string DefaultLocation, string MemberOf, string AgentGroupNo)
         {
             int ret = -1;
-            int count;
+            int agentIndex;
             string currentLoginChan = "";
             string currentLoggedInTime = "";
             if (AgentType == AgentTypes.Local)
             {
                 string localAgentNoStr = AgentNo.IndexOf("Local") != -1 ? AgentNo : "Local/" + AgentNo;
-                if ((count = GetAgentIndexByAgent(localAgentNoStr)) != -1)
+                if ((agentIndex = GetAgentIndexByAgent(localAgentNoStr)) != -1)
                 {
-                    currentLoginChan = AstAgentsList[count].Loginchan;
-                    currentLoggedInTime = AstAgentsList[count].LoggedInTime;
+                    currentLoginChan = AstAgentsList[agentIndex].Loginchan;
+                    currentLoggedInTime = AstAgentsList[agentIndex].LoggedInTime;
                 }
             }
             if (ConfigDeleteAgent(AgentType, AgentNo, false) == 0)
@@ -538,12 +538,12 @@ namespace AMIgo
             int ret = -1;
             if (TestLoggedAndVersion(1, 4))
             {
-                int counter = -1;
+                int agentIndex = -1;
                 int configIndex;
                 if (AgentType == AgentTypes.Agent)
                 {
                     string agentNoStr = AgentNo.IndexOf("Agent/") != -1 ? AgentNo : "Agent/" + AgentNo;
-                    if ((counter = GetAgentIndexByAgent(agentNoStr)) == -1)
+                    if ((agentIndex = GetAgentIndexByAgent(agentNoStr)) == -1)
                     {
                         OnErrorEvent(new StringMsgEventArgs("Local Agent does not exists"));
                         return -1;
@@ -561,7 +561,7 @@ namespace AMIgo
                 else if (AgentType == AgentTypes.Local)
                 {
                     string agentNoStr = AgentNo.IndexOf("Local") != -1 ? AgentNo : "Local/" + AgentNo;
-                    if ((counter = GetAgentIndexByAgent(agentNoStr)) == -1)
+                    if ((agentIndex = GetAgentIndexByAgent(agentNoStr)) == -1)
                     {
                         OnErrorEvent(new StringMsgEventArgs("Local Agent does not exists"));
                         return -1;
@@ -573,9 +573,9 @@ namespace AMIgo
                         ret = 0;
                     }
                 }
-                if (ret == 0 && counter != -1)
+                if (ret == 0 && agentIndex != -1)
                 {
-                    _astAgentsList.RemoveAt(counter);
+                    _astAgentsList.RemoveAt(agentIndex);
                     if ((configIndex = GetDicoIndexInList(_AgentsConfigList, AgentNo)) != -1)
                     {
                         _AgentsConfigList.RemoveAt(configIndex);
@@ -850,14 +850,14 @@ namespace AMIgo
 
         public int ConfigDeleteQueue(string QueueExtension, bool Refresh)
         {
-            int counter;
+            int queueIndex;
             int ret = -1;
             if (TestLoggedAndVersion(1, 4))
             {
                 ConfigUpdateLine("queues.conf", "queues.conf", "DelCat", QueueExtension, "", "", QueueExtension, true);
-                if ((counter = GetDicoIndexInList(_QueuesConfigList, QueueExtension)) != -1)
+                if ((queueIndex = GetDicoIndexInList(_QueuesConfigList, QueueExtension)) != -1)
                 {
-                    _QueuesConfigList.RemoveAt(counter);
+                    _QueuesConfigList.RemoveAt(queueIndex);
                 }
                 if (Refresh)
                 {

@@ -63,7 +63,7 @@ namespace AMIgo
             return success;
         }
 
-        // parsers sould corespond to the list in AMI.cs -> EventList
+        // parsers sould corespond to the list in AMI_Client.ChannelEvents.cs -> EventList
         private void InitParser()
         {
             // Event: 
@@ -295,7 +295,7 @@ namespace AMIgo
                                             string strResp = "";
                                             string strActionId = "";
                                             string strMessage = "";
-                                            string strActionID = "";
+                                            string strParserKey = "";
                                             strResp = ExtractFromMsg(asteriskResponceParsed, "Response: ");
 
                                             if (asteriskResponceParsed.Length > 1) {
@@ -345,13 +345,13 @@ namespace AMIgo
 
                                                     // computing string to find in Dictionary
                                                     if (strActionId.IndexOf("Command:") != -1) {
-                                                        strActionID = "ActionID: Command";
+                                                        strParserKey = "ActionID: Command";
                                                     } else if (strActionId.IndexOf("GetSysInfo:") != -1) {
-                                                        strActionID = "ActionID: GetSysInfo";
+                                                        strParserKey = "ActionID: GetSysInfo";
                                                     } else {
-                                                        strActionID = "ActionID: " + strActionId;
+                                                        strParserKey = "ActionID: " + strActionId;
                                                     }
-                                                    if (EventsParserFunctions.TryGetValue(strActionID, out ParserMethod)) {
+                                                    if (EventsParserFunctions.TryGetValue(strParserKey, out ParserMethod)) {
                                                         found = true;
                                                         ParserMethod.Invoke(asteriskResponceParsed);
                                                     }
@@ -465,8 +465,7 @@ namespace AMIgo
                 ret = s.Length;
             } catch (System.Net.Sockets.SocketException exp) {
                 OnErrorEvent(new StringMsgEventArgs(exp.Message));
-            } catch (Exception exp) {
-                _ = exp.Message;
+            } catch (Exception) {
                 _TcpClient.Client.Blocking = true;
                 s = sb.ToString();
                 ret = s.Length;

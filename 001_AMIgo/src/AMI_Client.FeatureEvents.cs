@@ -40,7 +40,7 @@ namespace AMIgo
                     if (curMsgCmdResult.IndexOf("success", StringComparison.CurrentCultureIgnoreCase) != -1)
                     {
                         var j = 0;
-                        int newInStreams = 0;
+                        int nextLineIdx = 0;
                         int k = 1;
                         
                         for (j = 0;j<InStrs.Length;j++)
@@ -57,8 +57,8 @@ namespace AMIgo
 
                             newInStrs[0] = InStrs[j].Substring(8, InStrs[j].Length - 8);
                             j++;
-                            newInStreams = j;
-                            for (j = newInStreams;j<InStrs.Length;j++)
+                            nextLineIdx = j;
+                            for (j = nextLineIdx;j<InStrs.Length;j++)
                             {
                                 newInStrs[k] = InStrs[j];
                                 k++;
@@ -406,9 +406,9 @@ namespace AMIgo
             if ((i = GetChannelObjIndexByChannelID(curMsgChannel)) != -1)
             {
                 AstChannel curObj = _astChannelsList[i];
-                string typeIME;
-                typeIME = ExtractFromMsg(InStrs, "Event: ");
-                if (typeIME == "UnParkedCall" || typeIME == "ParkedCallTimeOut" || typeIME == "ParkedCallGiveUp")
+                string curMsgEventType;
+                curMsgEventType = ExtractFromMsg(InStrs, "Event: ");
+                if (curMsgEventType == "UnParkedCall" || curMsgEventType == "ParkedCallTimeOut" || curMsgEventType == "ParkedCallGiveUp")
                 {
                     curObj.ParkingExtension = "";
                     curObj.ParkingTimeout = "";
@@ -647,7 +647,7 @@ namespace AMIgo
             {
                 if (i != -1)
                 {
-                    if ((j = GetConferenceUseIndexrByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
+                    if ((j = GetConferenceUserIndexByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
                     {
                         var confUserEvent = _astConferencesUsersList[j];
                         confUserEvent.EndTime = DateTime.Now;
@@ -666,14 +666,14 @@ namespace AMIgo
                     }
                     else
                     {
-                        var tsT = DateTime.Now - confEvent.StartTime;
+                        var confDuration = DateTime.Now - confEvent.StartTime;
                         confEvent.EndTime = DateTime.Now;
-                        confEvent.Duration = (int)(tsT.TotalSeconds);
+                        confEvent.Duration = (int)(confDuration.TotalSeconds);
                         _astConferencesList[i] = confEvent;
                     }
                     OnConferenceEvent(new ConferenceEventArgs(InStrs, confEvent));
                 }
-                if ((j = GetConferenceUseIndexrByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
+                if ((j = GetConferenceUserIndexByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
                 {
                     var confUserEvent = _astConferencesUsersList[j];
                     confUserEvent.EndTime = DateTime.Now;
@@ -683,7 +683,7 @@ namespace AMIgo
             }
             else if (curMsgEventType == "MeetmeTalking")
             {
-                if ((j = GetConferenceUseIndexrByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
+                if ((j = GetConferenceUserIndexByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
                 {
                     string curMsgStatus;
                     curMsgStatus = ExtractFromMsg(InStrs, "Status: ");
@@ -700,11 +700,11 @@ namespace AMIgo
                     else
                     {
                         var tsSpan = DateTime.Now - confUserEvent.MeetMeTimeStamp;
-                        var toCall = DateTime.Now - confUserEvent.StartTime;
+                        var userDuration = DateTime.Now - confUserEvent.StartTime;
                         if (curMsgStatus == "on") confUserEvent.SilenceTime += (int)tsSpan.TotalSeconds;
                         else if (curMsgStatus == "off") confUserEvent.TalkTime += (int)tsSpan.TotalSeconds;
                         confUserEvent.TalkStatus = curMsgStatus;
-                        confUserEvent.Duration = (int)toCall.TotalSeconds;
+                        confUserEvent.Duration = (int)userDuration.TotalSeconds;
                         confUserEvent.MeetMeTimeStamp = DateTime.Now;
                         _astConferencesUsersList[j] = confUserEvent;
                         OnConferenceUserEvent(new ConferenceUserEventArgs(InStrs, confUserEvent));
@@ -713,7 +713,7 @@ namespace AMIgo
             }
             else if (curMsgEventType == "MeetmeMute" || curMsgEventType == "MeetmeUnmute")
             {
-                if ((j = GetConferenceUseIndexrByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
+                if ((j = GetConferenceUserIndexByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
                 {
                     string curMsgStatus;
                     curMsgStatus = ExtractFromMsg(InStrs, "Status: ");
@@ -757,7 +757,7 @@ namespace AMIgo
                 curMsgConfNo = ExtractFromMsg(InStrs, "Conference: ");
                 curMsgUserNo = ExtractFromMsg(InStrs, "UserNumber: ");
 
-                if ((i = GetConferenceUseIndexrByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
+                if ((i = GetConferenceUserIndexByConfNoAndUserNo(curMsgConfNo, curMsgUserNo)) != -1)
                 {
                     confUserEvent = _astConferencesUsersList[i];
                 }
@@ -858,13 +858,13 @@ namespace AMIgo
             curMsgResult = ExtractFromMsg(InStrs, "Response: ");
             retResult = curMsgResult == "Success" ? 0 : -1;
 
-            string curMsgexten;
-            curMsgexten = ExtractFromMsg(InStrs, "Variable: ");
+            string curMsgVariable;
+            curMsgVariable = ExtractFromMsg(InStrs, "Variable: ");
 
-            string curMsgAccountCode;
-            curMsgAccountCode = ExtractFromMsg(InStrs, "Value: ");
+            string curMsgValue;
+            curMsgValue = ExtractFromMsg(InStrs, "Value: ");
 
-            OnGetChannelVariableEvent(new GetChannelVarEventArgs(retResult, curMsgexten, curMsgAccountCode));
+            OnGetChannelVariableEvent(new GetChannelVarEventArgs(retResult, curMsgVariable, curMsgValue));
         }
 
         /// <summary>

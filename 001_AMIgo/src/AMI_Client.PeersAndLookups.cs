@@ -398,16 +398,16 @@ namespace AMIgo
         {
             int i;
             int Index = -1;
-            string[] Temp, Temp2;
+            string[] Parts, NameParts;
 
             // Channel names look like Type/Name-Id
-            Temp = ChannelName.Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
-            if (Temp.Length > 1)
+            Parts = ChannelName.Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
+            if (Parts.Length > 1)
             {
-                Temp2 = Temp[1].Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
+                NameParts = Parts[1].Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
                 for (i = 0; i < _astObjList.Count; i++)
                 {
-                    if (_astObjList[i].ObjName == Temp2[0])
+                    if (_astObjList[i].ObjName == NameParts[0])
                     {
                         Index = i;
                         break;
@@ -449,14 +449,14 @@ namespace AMIgo
             return Index;
         }
 
-        private int GetCallIndexByChannelName(string Channel, string ChannelName)
+        private int GetCallIndexByChannelName(string WhichChannel, string ChannelName)
         {
             int i;
             int Index = -1;
 
             for (i = 0; i < _astCallsList.Count; i++)
             {
-                string CallChannel = (Channel == "Channel1") ? _astCallsList[i].Channel1 : _astCallsList[i].Channel2;
+                string CallChannel = (WhichChannel == "Channel1") ? _astCallsList[i].Channel1 : _astCallsList[i].Channel2;
                 if (ChannelName == CallChannel)
                 {
                     Index = i;
@@ -612,7 +612,7 @@ namespace AMIgo
             return Index;
         }
 
-        private int GetConferenceUseIndexrByConfNoAndUserNo(string ConfNo, string UserNo)
+        private int GetConferenceUserIndexByConfNoAndUserNo(string ConfNo, string UserNo)
         {
             int i;
             int Index = -1;
@@ -654,15 +654,15 @@ namespace AMIgo
         private void ParseSIP_PeerEntry(string[] InStrs)
         {
             int Index;
-            string State = "";
+            string ObjName = "";
 
-            State = ExtractFromMsg(InStrs, "ObjectName: ");
+            ObjName = ExtractFromMsg(InStrs, "ObjectName: ");
 
-            if (State != "")
+            if (ObjName != "")
             {
                 string ObjType;
                 AstUsersObject AstObj;
-                Index = GetUserObjIndexByName(State);
+                Index = GetUserObjIndexByName(ObjName);
                 if (Index != -1)
                     AstObj = _astObjList[Index];
                 else
@@ -704,19 +704,19 @@ namespace AMIgo
 
         private void ParseIAX_PeerEntries(string[] InStrs)
         {
-            string[] Temp;
+            string[] Fields;
             int Index;
-            string[] Temp2;
+            string[] NameParts;
             AstUsersObject AstObj;
             InStrs[0] = "Event: IAXPeers";
             for (int i = 2; i < InStrs.Length - 1; i++)
             {
-                Temp = InStrs[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                Fields = InStrs[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                if (Temp[1].IndexOf("Unspecified") != -1)
-                    Index = GetUserObjIndexByTypeAndName("IAX", Temp[0]);
+                if (Fields[1].IndexOf("Unspecified") != -1)
+                    Index = GetUserObjIndexByTypeAndName("IAX", Fields[0]);
                 else
-                    Index = GetUserObjIndexByTypeAndIP("IAX", Temp[1]);
+                    Index = GetUserObjIndexByTypeAndIP("IAX", Fields[1]);
                 if (Index != -1)
                     AstObj = _astObjList[Index];
                 else
@@ -726,11 +726,11 @@ namespace AMIgo
                 if (AstObj.ObjectType != "reg")
                     AstObj.ObjectType = "peer";
 
-                Temp2 = Temp[0].Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
-                AstObj.ObjName = Temp2[0];
-                AstObj.IP_Address = Temp[1];
-                AstObj.IP_Port = Temp[4];
-                AstObj.State = Temp[5];
+                NameParts = Fields[0].Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
+                AstObj.ObjName = NameParts[0];
+                AstObj.IP_Address = Fields[1];
+                AstObj.IP_Port = Fields[4];
+                AstObj.State = Fields[5];
                 if (Index != -1)
                     _astObjList[Index] = AstObj;
                 else
@@ -752,7 +752,7 @@ namespace AMIgo
         {
             int Index;
             string Channel;
-            string Temp = "";
+            string Signalling = "";
             AstUsersObject AstObj;
             Channel = ExtractFromMsg(InStrs, (!_HasZAP && _HasDAHDI) ? "DAHDIChannel: " : "Channel: ");
             Index = GetUserObjIndexByName(Channel);
@@ -760,13 +760,13 @@ namespace AMIgo
                 AstObj = _astObjList[Index];
             else
                 AstObj = new AstUsersObject();
-            Temp = ExtractFromMsg(InStrs, "Signalling: ");
+            Signalling = ExtractFromMsg(InStrs, "Signalling: ");
             // The signalling descriptor should be FXOKS/FXSGS/EMUtc/etc.  If it has a FXO
             // in it then the channel is tagged as an FXO channel so for us that is considered
             // an FXS channel (confusing, no but its tricky).  After all we want to know WHERE
             // the line is connected so the answer is we are only interested in lines that are
             // connected to a FXS on the Asterisk server.
-            if (Temp.IndexOf("FXO") != -1)
+            if (Signalling.IndexOf("FXO") != -1)
                 AstObj.ObjectType = "FXS";
             else
                 AstObj.ObjectType = "FXO";
@@ -792,18 +792,18 @@ namespace AMIgo
 
         private void ParseSIP_Registries(string[] InStrs)
         {
-            string[] Temp;
+            string[] Fields;
             int Index;
-            string[] Temp2;
+            string[] HostPort;
             AstUsersObject AstObj;
             InStrs[0] = "Event: SipRegistry";
             for (int i = 4; i < InStrs.Length - 1; i++)
             {
-                Temp = InStrs[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                Fields = InStrs[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                if(Temp.Length > 3)
+                if(Fields.Length > 3)
                 {
-                    Index = GetUserObjIndexByName(Temp[1]);
+                    Index = GetUserObjIndexByName(Fields[1]);
 
                     if (Index != -1)
                         AstObj = _astObjList[Index];
@@ -814,15 +814,15 @@ namespace AMIgo
                     AstObj.ObjectType = "reg";
                     AstObj.TrunkStyle = "voip";
 
-                    if (Temp[0].IndexOf(":") != -1)
+                    if (Fields[0].IndexOf(":") != -1)
                     {
                         // Special case to parse IP:Port address
-                        Temp2 = Temp[0].Split(':');
-                        Temp[0] = Temp2[0];
+                        HostPort = Fields[0].Split(':');
+                        Fields[0] = HostPort[0];
                     }
-                    AstObj.IP_Address = Temp[0];
-                    AstObj.ObjName = Temp[1];
-                    AstObj.State = Temp[3];
+                    AstObj.IP_Address = Fields[0];
+                    AstObj.ObjName = Fields[1];
+                    AstObj.State = Fields[3];
                     if (Index == -1)
                         _astObjList.Add(AstObj);
                     else
@@ -834,39 +834,39 @@ namespace AMIgo
 
         private void ParseIAX_Registries(string[] InStrs)
         {
-            string[] Temp;
+            string[] Fields;
             int Index;
-            string[] Temp2;
+            string[] HostPort;
             AstUsersObject AstObj;
 
             InStrs[0] = "Event: IaxRegistry";
             for (int i = 4; i < InStrs.Length - 1; i++)
             {
-                Temp = InStrs[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                Fields = InStrs[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                if (Temp.Length > 4)
+                if (Fields.Length > 4)
                 {
-                    Temp2 = Temp[0].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                    HostPort = Fields[0].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
 
-                    Index = GetUserObjIndexByTypeAndIP("IAX", Temp2[0]);
+                    Index = GetUserObjIndexByTypeAndIP("IAX", HostPort[0]);
                     if (Index != -1)
                         AstObj = _astObjList[Index];
                     else
                         AstObj = new AstUsersObject();
 
                     AstObj.ChannelType = "IAX";
-                    Temp2 = Temp[0].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                    AstObj.IP_Address = Temp2[0];
-                    AstObj.IP_Port = Temp2[1];
-                    if (Temp.Length == 5 || (_AsteriskVersion.Major == 1 && _AsteriskVersion.Minor == 2))
+                    HostPort = Fields[0].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                    AstObj.IP_Address = HostPort[0];
+                    AstObj.IP_Port = HostPort[1];
+                    if (Fields.Length == 5 || (_AsteriskVersion.Major == 1 && _AsteriskVersion.Minor == 2))
                     {
-                        if (AstObj.ObjectType != "peer") AstObj.ObjName = Temp[1];
-                        AstObj.State = Temp[4];
+                        if (AstObj.ObjectType != "peer") AstObj.ObjName = Fields[1];
+                        AstObj.State = Fields[4];
                     }
                     else
                     {
-                        if (AstObj.ObjectType != "peer") AstObj.ObjName = Temp[2];
-                        AstObj.State = Temp[5];
+                        if (AstObj.ObjectType != "peer") AstObj.ObjName = Fields[2];
+                        AstObj.State = Fields[5];
                     }
                     AstObj.ObjectType = "reg";
                     AstObj.TrunkStyle = "voip";

@@ -209,21 +209,21 @@ namespace AMIgo
                     }
                 }
 
-                AMIgoStatusStrip AMgoTextBoxStatusDisplay = (AMIgoStatusStrip)FindControlRecursive(_ParentControl, "AMIgoStatusStrip");
-                if (AMgoTextBoxStatusDisplay != null)
+                AMIgoStatusStrip AMgoStatusStripDisplay = (AMIgoStatusStrip)FindControlRecursive(_ParentControl, "AMIgoStatusStrip");
+                if (AMgoStatusStripDisplay != null)
                 {
-                    AMgoTextBoxStatusDisplay.AMI_ClientInstance = this;
-                    if (!AMgoTextBoxStatusDisplay._InitDone)
+                    AMgoStatusStripDisplay.AMI_ClientInstance = this;
+                    if (!AMgoStatusStripDisplay._InitDone)
                     {
-                        StateChangeEvent += new StateChangeEventHandler(AMgoTextBoxStatusDisplay.StateChangeEventHandler);
-                        StatusEvent += new StatusEventHandler(AMgoTextBoxStatusDisplay.StatusEventHandler);
-                        ErrorEvent += new ErrorEventHandler(AMgoTextBoxStatusDisplay.ErrorEventHandler);
-                        CmdResultEvent += new CmdResultHandler(AMgoTextBoxStatusDisplay.CmdResultEventHandler);
-                        UserEventEvent += new UserEventHandler(AMgoTextBoxStatusDisplay.UserEventHandler);
-                        OriginateResultEvent += new OriginateResultEventHandler(AMgoTextBoxStatusDisplay.OriginateResultEventHandler);
-                        ConfigUpdateBeginEvent += new EventHandler(AMgoTextBoxStatusDisplay.ConfigUpdateBeginEventHandler);
-                        ConfigUpdateEvent += new ConfigUpdateEventHandler(AMgoTextBoxStatusDisplay.ConfigUpdateEventHandler);
-                        AMgoTextBoxStatusDisplay._InitDone = true;
+                        StateChangeEvent += new StateChangeEventHandler(AMgoStatusStripDisplay.StateChangeEventHandler);
+                        StatusEvent += new StatusEventHandler(AMgoStatusStripDisplay.StatusEventHandler);
+                        ErrorEvent += new ErrorEventHandler(AMgoStatusStripDisplay.ErrorEventHandler);
+                        CmdResultEvent += new CmdResultHandler(AMgoStatusStripDisplay.CmdResultEventHandler);
+                        UserEventEvent += new UserEventHandler(AMgoStatusStripDisplay.UserEventHandler);
+                        OriginateResultEvent += new OriginateResultEventHandler(AMgoStatusStripDisplay.OriginateResultEventHandler);
+                        ConfigUpdateBeginEvent += new EventHandler(AMgoStatusStripDisplay.ConfigUpdateBeginEventHandler);
+                        ConfigUpdateEvent += new ConfigUpdateEventHandler(AMgoStatusStripDisplay.ConfigUpdateEventHandler);
+                        AMgoStatusStripDisplay._InitDone = true;
                     }
                 }
 
@@ -682,11 +682,11 @@ namespace AMIgo
 
         public bool TestVersion(int VersionMajor, int VersionMinor)
         {
-            Version v1;
+            Version minVersion;
 
-            v1 = new Version(VersionMajor, VersionMinor);
+            minVersion = new Version(VersionMajor, VersionMinor);
 
-            return _AsteriskVersion.CompareTo(v1) >= 0;
+            return _AsteriskVersion.CompareTo(minVersion) >= 0;
         }
 
         bool TestLoggedAndVersion(int VersionMajor, int VersionMinor)
