@@ -21,8 +21,6 @@ namespace AMIgo
         System.Windows.Forms.ListViewItem _src_item;
         System.Windows.Forms.ListViewItem _dst_item;
 
-        // ok
-        // NVS over
         // COnstructor
         public ListViewQueues()
         {
@@ -105,17 +103,14 @@ namespace AMIgo
 
             switch (ev.ListChangedType)
             {
-                // ok
                 case ListChangedType.ItemAdded:
                     AddObject(AMI_ClientInstance.AstQueuesList[i], i);
                     break;
 
-                // ok
                 case ListChangedType.ItemChanged:
                     UpdateObject(AMI_ClientInstance.AstQueuesList[i], i);
                     break;
 
-                // ok
                 case ListChangedType.ItemDeleted:
                     RemoveObject(this.listView, i);
                     break;
@@ -137,12 +132,9 @@ namespace AMIgo
 
         } // end ListChangedEventHandler
 
-        //// ok
-        // NVS over
         // PRIVATE METHOD ////////
         #region ===== private methods =====
 
-        // ok
         // Add queue
         private int AddObject(AstQueue Obj, int NewItemIndex)
         {
@@ -165,7 +157,6 @@ namespace AMIgo
             return ret;
         } // end AddQueue
 
-        // ok
         private void RemoveObject(AstQueue Obj)
         {
             int i;
@@ -173,11 +164,10 @@ namespace AMIgo
                 this.listView.Items.Remove(this.listView.Items[i]);
         } // end RemoveQueue
 
-        // ok
-        private void UpdateObject(AstQueue Obj, int ListViewIndex)
+        private void UpdateObject(AstQueue Obj, int ListIndex)
         {
             int ItemIndex;
-            if ((ItemIndex = GetItemIndexByTagKey(this.listView, ListViewIndex)) != -1)
+            if ((ItemIndex = GetItemIndexByTagKey(this.listView, ListIndex)) != -1)
             {
                 this.listView.Items[ItemIndex].Name = Obj.Queue;
                 // optional
@@ -196,7 +186,6 @@ namespace AMIgo
             }
         }
 
-        // ok
         public void ClearAll()
         {
             this.listView.Items.Clear();
@@ -206,11 +195,10 @@ namespace AMIgo
         ////////////////////////////
 
         #region ===== toolstrip =====
-        // ok
         private void toolStripDropDownButton1_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // large icons
-            if (Convert.ToInt32(e.ClickedItem.Tag) == 4)
+            if (Convert.ToInt32(e.ClickedItem.Tag) == (int)View.Tile)
                 this.View = View.LargeIcon;
             this.View = (View)Convert.ToInt32(e.ClickedItem.Tag);            
         }
@@ -218,7 +206,6 @@ namespace AMIgo
 
         #region ====== events ======
 
-        // NVS over
         private void listView_ItemMouseHover(object sender, ListViewItemMouseHoverEventArgs e)
         {
             if (this.listView.View != View.Details && this.listView.View != View.Tile)
@@ -240,7 +227,6 @@ namespace AMIgo
             }
         }
 
-        // NVS over:
         private void listView_DragDrop(object sender, DragEventArgs e)
         {
             _src_item = (ListViewItem)e.Data.GetData("System.Windows.Forms.ListViewItem");
@@ -270,7 +256,6 @@ namespace AMIgo
 
 
 
-        // NVS over
         private void listView_DragOver(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent("System.Windows.Forms.ListViewItem"))
@@ -299,12 +284,11 @@ namespace AMIgo
             }
         }
 
-        // ok
         private void contextMenuStripQueue_Opening(object sender, CancelEventArgs e)
         {
             Point p1 = this.listView.PointToClient(new Point(Cursor.Position.X, Cursor.Position.Y));
-            ListViewItem i = this.listView.GetItemAt(p1.X, p1.Y);
-            if (i == null)
+            ListViewItem item = this.listView.GetItemAt(p1.X, p1.Y);
+            if (item == null)
             {
                 e.Cancel = true;
                 return;
@@ -328,7 +312,6 @@ namespace AMIgo
            
         }
 
-        // ok
 		/// <summary>
 		/// we select an extension from the list to login an agent in the queue
 		/// </summary>
@@ -366,7 +349,6 @@ namespace AMIgo
             toolStripButtonCancel.Visible = false;
         }
 
-        // ok
         private void toolStripMenuItemNew_Click(object sender, EventArgs e)
         {
             if (AMI_ClientInstance != null)
@@ -375,7 +357,6 @@ namespace AMIgo
             }
         } // end toolStripMenuItemNew_Click
 
-        // ok
         private void toolStripMenuItemDelete_Click(object sender, EventArgs e)
         {
             if (AMI_ClientInstance != null)
@@ -395,7 +376,6 @@ namespace AMIgo
             }
         } // end toolStripMenuItemDelete_Click
 
-        // ok
         private void refreshToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (AMI_ClientInstance != null)
@@ -406,7 +386,6 @@ namespace AMIgo
 
         #region == menu * new queue member ==
 
-        // ok
         /// <summary>
         /// add a new agent: gui the list of available agents
         /// </summary>
@@ -430,7 +409,6 @@ namespace AMIgo
             }
         } // end agentToolStripMenuItem_DropDownOpening
 
-        // ok
         private void toolStripComboBoxAgentsList_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (AMI_ClientInstance != null && listView.SelectedItems.Count > 0)
@@ -451,7 +429,6 @@ namespace AMIgo
             }
         } // end toolStripComboBoxAgentsList_SelectedIndexChanged
 
-        // ok
         /// <summary>
         /// we select an extension from the list to login an agent in the queue
         /// </summary>
@@ -479,7 +456,6 @@ namespace AMIgo
 
         } // end toolStripComboBoxAgentExtension_SelectedIndexChanged
 
-        // ok
         #region ====== Local ======
 
         /// <summary>
@@ -560,7 +536,6 @@ namespace AMIgo
 		#endregion
 
 
-        // ok
         private void lineToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
             if (this.AMI_ClientInstance != null)
@@ -571,7 +546,6 @@ namespace AMIgo
             }
         } // end lineToolStripMenuItem_DropDownOpening
 
-        // ok
         private void toolStripComboBoxLines_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.AMI_ClientInstance != null)
@@ -587,7 +561,6 @@ namespace AMIgo
 			
 		#endregion == menu ===
 
-        // ok
         // layouts buttons
         private void toolStripButtonLayout_Click(object sender, EventArgs e)
         {
@@ -599,14 +572,12 @@ namespace AMIgo
             toolStripButtonSmallIcons.Checked = (this.AlistView.View == View.SmallIcon) ? true : false;
         } // end toolStripButtonLayout_Click
 
-        // ok
         private void toolStripButtonRefresh_Click(object sender, EventArgs e)
         {
             if (this.AMI_ClientInstance != null)
                 this.AMI_ClientInstance.QueuesRefreshList();
         }
 
-        // ok
         // menu double click  and menu contextual / Edit option, double click event 
         private void toolStripMenuItemEdit_Click(object sender, EventArgs e)
         {
@@ -626,19 +597,17 @@ namespace AMIgo
             }
         } // end toolStripMenuItemEdit_Click
 
-        // ok
         // also double click
         private void listView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             Point p1 = this.listView.PointToClient(new Point(e.X, e.Y));
-            ListViewItem i = this.listView.GetItemAt(e.X, e.Y);
-            if (this.AMI_ClientInstance != null && i != null)
+            ListViewItem item = this.listView.GetItemAt(e.X, e.Y);
+            if (this.AMI_ClientInstance != null && item != null)
             {
                 this.toolStripMenuItemEdit_Click(this, null);
             }
         } // end listView_MouseDoubleClick
 
-        // ok
         private void toolStripButtonNewQueue_Click(object sender, EventArgs e)
         {
             if (this.AMI_ClientInstance != null)
