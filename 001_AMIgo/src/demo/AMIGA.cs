@@ -40,10 +40,10 @@ internal static class Program {
         try { Run(args); } catch (Exception e) { File.WriteAllText("amigo_crash.txt", e.ToString()); }
     }
     static void Run(string[] args) {
-        bool win = true; string wav = null, shots = null;
+        bool full = true; string wav = null, shots = null;
         for (int i = 0; i < args.Length; i++) {
             string s = args[i].ToLower().TrimStart('/', '-');
-            if (s == "window") win = false;
+            if (s == "window") full = false;
             else if (s == "wav" && i + 1 < args.Length) wav = args[++i];
             else if (s == "shots" && i + 1 < args.Length) shots = args[++i];
         }
@@ -54,9 +54,9 @@ internal static class Program {
         timeBeginPeriod(1);
         Demo.Init();
         Thread th = new Thread(Music.Render); th.IsBackground = true; th.Start();
-        Win w = new Win(win);
+        Win w = new Win(full);
         w.Show();
-        if (win) Cursor.Hide();
+        if (full) Cursor.Hide();
         IntPtr hdc = GetDC(w.Handle);
         Stopwatch sw = Stopwatch.StartNew();
         bool play = false; bool dwm = true;
@@ -95,7 +95,7 @@ internal static class Program {
         perf.WriteLine("scroll speed {0:0} px/s", Demo.scrollSpd);
         Bitmap bmp = new Bitmap(320, 256, PixelFormat.Format32bppRgb);
         for (int i = -1; i < Music.Pats + 3; i++) {
-            double t = i < 0 ? 1.5 : (i < Music.Pats ? (i + 0.55) * 0.12 * 64 : Music.Pats * 0.12 * 64 + (i - Music.Pats + 1) * 3.5);
+            double t = i < 0 ? 1.5 : (i < Music.Pats ? (i + 0.55) * Music.Row * 64 : Music.Pats * Music.Row * 64 + (i - Music.Pats + 1) * 3.5);
             Stopwatch sw = Stopwatch.StartNew();
             for (int k = 0; k < 10; k++) { if (i < 0) Demo.Decrunch(t, 0.6f); else Demo.Frame(t + k * 0.001); }
             perf.WriteLine("shot {0,2}  t={1,6:0.00}  {2,6:0.00} ms/frame", i, t, sw.Elapsed.TotalMilliseconds / 10);
@@ -114,7 +114,7 @@ internal static class Music {
     public static short[] Out;
     public static volatile bool Done;
     public static volatile float Progress;
-    public static double Len { get { return Out == null ? 0 : Out.Length / 2.0 / 44100; } }
+    public static double Len { get { return Out == null ? 0 : Out.Length / 2.0 / Syn.SR; } }
     public static int Pats { get { return Song.Length; } }
 
     public const double Row = 0.12;       // 16th note at 125 bpm
@@ -261,7 +261,7 @@ internal static class Music {
 
     // render all patterns: drums first, then pads, bass, arps and melody, then master
     public static void Render() {
-        int PL = RowS * 64, tail = 4 * 44100;
+        int PL = RowS * 64, tail = 4 * Syn.SR;
         int tot = Song.Length * PL + tail;
         Syn.Init(tot);
         Flags = new byte[Song.Length * 64];
@@ -289,13 +289,13 @@ class Fnt {
     public int[] Wd = new int[128];
     public Fnt(string face, float size, FontStyle st, bool aa, int sp, bool mono) {
         Sp = sp;
-        int cell = (int)(size * 2) + 8, b = cell, t = 0, w9 = 0;
+        int cell = (int)(size * 2) + 8, top = cell, bottom = 0, monoW = 0;
         int[] tmp = new int[cell * cell];
         int[] ofs = new int[128]; byte[][] tg = new byte[128][];
         using (Font f = new Font(face, size, st, GraphicsUnit.Pixel)) using (Bitmap bm = new Bitmap(cell, cell, PixelFormat.Format32bppArgb))
         using (Graphics g = Graphics.FromImage(bm)) {
             g.TextRenderingHint = aa ? TextRenderingHint.AntiAliasGridFit : TextRenderingHint.SingleBitPerPixelGridFit;
-            if (mono) w9 = (int)Math.Round(g.MeasureString("MMMMMMMMMM", f, 1000, StringFormat.GenericTypographic).Width / 10);
+            if (mono) monoW = (int)Math.Round(g.MeasureString("MMMMMMMMMM", f, 1000, StringFormat.GenericTypographic).Width / 10);
             for (int c = 33; c < 127; c++) {
                 g.Clear(Color.Black);
                 g.DrawString(((char)c).ToString(), f, Brushes.White, cell / 4, 2, StringFormat.GenericTypographic);
@@ -304,18 +304,18 @@ class Fnt {
                 byte[] gc = new byte[cell * cell]; int l = cell, r = -1;
                 for (int k = 0; k < tmp.Length; k++) {
                     int v = (tmp[k] >> 8) & 255;
-                    if (v != 0) { gc[k] = (byte)v; int x = k % cell, y = k / cell; if (x < l) l = x; if (x > r) r = x; if (y < b) b = y; if (y > t) t = y; }
+                    if (v != 0) { gc[k] = (byte)v; int x = k % cell, y = k / cell; if (x < l) l = x; if (x > r) r = x; if (y < top) top = y; if (y > bottom) bottom = y; }
                 }
-                if (r >= 0) { tg[c] = gc; if (mono) { ofs[c] = cell / 4; Wd[c] = w9; } else { ofs[c] = l; Wd[c] = r - l + 1; } }
+                if (r >= 0) { tg[c] = gc; if (mono) { ofs[c] = cell / 4; Wd[c] = monoW; } else { ofs[c] = l; Wd[c] = r - l + 1; } }
             }
         }
-        H = t - b + 1;
+        H = bottom - top + 1;
         for (int c = 33; c < 127; c++) if (tg[c] != null) {
             int w = Wd[c]; byte[] p = new byte[w * H];
-            for (int y = 0; y < H; y++) for (int x = 0; x < w; x++) { int k = ofs[c] + x; if (k < cell) p[y * w + x] = tg[c][(y + b) * cell + k]; }
+            for (int y = 0; y < H; y++) for (int x = 0; x < w; x++) { int k = ofs[c] + x; if (k < cell) p[y * w + x] = tg[c][(y + top) * cell + k]; }
             G[c] = p;
         }
-        Wd[32] = mono ? w9 : (int)(size / 3); G[32] = new byte[Wd[32] * H];
+        Wd[32] = mono ? monoW : (int)(size / 3); G[32] = new byte[Wd[32] * H];
     }
     public int Wc(int c) { return c < 128 && G[c] != null ? Wd[c] : Wd[32]; }
     public int Width(string s) { int w = 0; foreach (char c in s) w += Wc(c) + Sp; return w - Sp; }

@@ -153,7 +153,7 @@ internal static class Demo
         }
         for (int y = 0; y < H; y++)
             for (int x = 0; x < W; x++)
-                rad[y * W + x] = (int)(Math.Sqrt((double)((x - 160) * (x - 160) + (y - 128) * (y - 128))) * 4);
+                rad[y * W + x] = (int)(Math.Sqrt((x - 160) * (x - 160) + (y - 128) * (y - 128)) * 4);
 
         scx = new int[Scroll.Length + 1];
         for (int i = 0; i < Scroll.Length; i++) scx[i + 1] = scx[i] + big.Wc(Scroll[i]) + 1;
@@ -328,12 +328,12 @@ internal static class Demo
         for (int dy = -r; dy <= r; dy++)
         {
             int y = (int)cy + dy;
-            if ((uint)y < 256u)
+            if ((uint)y < H)
             {
                 for (int dx = -r; dx <= r; dx++)
                 {
                     int x = (int)cx + dx, d = dx * dx + dy * dy;
-                    if ((uint)x < 320u && d < r * r)
+                    if ((uint)x < W && d < r * r)
                         p[y * W + x] = S.AddC(p[y * W + x], S.Mul(col, 256 - d * 256 / (r * r)));
                 }
             }
@@ -398,7 +398,7 @@ internal static class Demo
         const string crew = "SELVANEX SLAM CREW";
         S.Clear(0);
         Stars(lt * 0.06, 220, false);
-        int n = (int)Math.Min((double)crew.Length, Math.Max(0, (lt - 0.6) * 6));
+        int n = (int)Math.Min(crew.Length, Math.Max(0, (lt - 0.6) * 6));
         int x = (W - big.Width(crew)) / 2;
         string typed = crew.Substring(0, n);
         S.Shadow(big, typed, x, 88, gChrome, gBlack);
@@ -568,7 +568,7 @@ internal static class Demo
             {
                 double e = dx * dx / (sw * sw) + dy * dy / 64.0;
                 int x = (int)ballX + dx + 10, y = 206 + dy;
-                if (e < 1 && (uint)x < 320u && (uint)y < 256u) S.P[y * W + x] = S.Mul(S.P[y * W + x], 110);
+                if (e < 1 && (uint)x < W && (uint)y < H) S.P[y * W + x] = S.Mul(S.P[y * W + x], 110);
             }
         }
         CheckBall(ballX, ballY, r, t * 2.4);
@@ -797,7 +797,7 @@ internal static class Demo
                 for (int col = 0; col < gw; col++)
                 {
                     int x = scx[i] - pos + col;
-                    if ((uint)x < 320u)
+                    if ((uint)x < W)
                     {
                         int y = y0 + (int)((Math.Sin(x * 0.021 - t * 2.6) * 0.7 + Math.Sin(x * 0.043 + t * 4.3 + Math.Sin(t * 0.5) * 3) * 0.3) * amp * (0.65 + 0.35 * Math.Sin(t * 1.3)));
                         for (int r = 0; r < big.H; r++)
@@ -948,7 +948,7 @@ internal static class Demo
             for (int i = 0; i < 16; i++)
             {
                 int x = x0 + i;
-                if ((uint)x < 320u)
+                if ((uint)x < W)
                 {
                     double f = Math.Sin((i + 0.5) / 16 * Math.PI);
                     kline[x] = S.AddC(S.Mul(col, (int)(f * 230)), f > 0.95 ? 0x707070 : 0);
@@ -1000,11 +1000,11 @@ internal static class Demo
         double ca = Math.Cos(0.35), sa = Math.Sin(0.35);
         for (int y = (int)(cy - r); y <= (int)(cy + r) + 1; y++)
         {
-            if ((uint)y < 256u)
+            if ((uint)y < H)
             {
                 for (int x = (int)(cx - r); x <= (int)(cx + r) + 1; x++)
                 {
-                    if ((uint)x < 320u)
+                    if ((uint)x < W)
                     {
                         double nx = (x - cx) / r, ny = (y - cy) / r, q = 1 - nx * nx - ny * ny;
                         if (q > 0)

@@ -60,10 +60,10 @@ internal static class Snd
         var f = new Wfx {
             tag = 1,
             ch = 2,
-            rate = 44100,
+            rate = Syn.SR,
             bits = 16,
             align = 4,
-            bps = 44100 * 4
+            bps = Syn.SR * 4
         };
         if (waveOutOpen(out h, -1, ref f, IntPtr.Zero, IntPtr.Zero, 0) != 0) return;
         buf = Marshal.AllocHGlobal(d.Length * 2);
@@ -122,8 +122,8 @@ internal static class Snd
             w.Write(16);
             w.Write((short)1);
             w.Write((short)2);
-            w.Write(44100);
-            w.Write(44100 * 4);
+            w.Write(Syn.SR);
+            w.Write(Syn.SR * 4);
             w.Write((short)4);
             w.Write((short)16);
             w.Write(0x61746164u);
