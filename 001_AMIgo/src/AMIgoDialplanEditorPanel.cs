@@ -107,7 +107,7 @@ namespace AMIgo
             TreeNode hitNode = treeViewDialPlan.GetNodeAt(e.Location);
             if (hitNode != null && hitNode.Text != "DialPlan")
             {
-                toolStripMenuItemEdit_Click((Object)sender, (EventArgs)null);
+                toolStripMenuItemEdit_Click(sender, null);
             }
             
         }

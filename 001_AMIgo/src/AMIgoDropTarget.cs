@@ -144,7 +144,7 @@ namespace AMIgo
         private string GetSubItemTextByColumnName(ListView ListView,ListViewItem Item, string ColumnName)
         {
             int i;
-            string _str = "";
+            string _text = "";
             for (i = 0; i < ListView.Columns.Count; i++)
             {
                 if (ListView.Columns[i].Name == ColumnName)
@@ -153,24 +153,24 @@ namespace AMIgo
                     {
                         break;
                     }
-                    _str = Item.SubItems[i].Text;
+                    _text = Item.SubItems[i].Text;
                     break;
                 }
             }
-            return _str;
+            return _text;
         }
         #endregion
 
         #region Get resolved item context column contents
         private string GetItemContext(ListView ListView, ListViewItem Item)
         {
-            string _str;
+            string _context;
 
-            if ((_str = GetSubItemTextByColumnName(ListView, Item, "Context")) == "")
+            if ((_context = GetSubItemTextByColumnName(ListView, Item, "Context")) == "")
             {
-                _str = "default";
+                _context = "default";
             }
-            return _str;
+            return _context;
         }
         #endregion
 

@@ -19,7 +19,7 @@ namespace AMIgo
 
         private void DicoToConferenceConfig(Dictionary<string, string> Dico, ConferenceConfig ConferenceConf)
         {
-            string myOptions;
+            string myGeneralValue;
 
             foreach (KeyValuePair<string, string> val in Dico)
             {
@@ -46,9 +46,9 @@ namespace AMIgo
             int myIndexInList = AMI_ClientInstance.GetDicoIndexInList(AMI_ClientInstance._ConferencesConfigList, "general");
             if (myIndexInList != -1)
             {
-                if (AMI_ClientInstance._ConferencesConfigList[myIndexInList].TryGetValue("admin", out myOptions)) ConferenceConf.AdminAccessExten = myOptions;
-                if (AMI_ClientInstance._ConferencesConfigList[myIndexInList].TryGetValue("firstavailable", out myOptions)) ConferenceConf.FirstAvailableExten = myOptions;
-                if (AMI_ClientInstance._ConferencesConfigList[myIndexInList].TryGetValue("dynamic", out myOptions)) ConferenceConf.DynamicExten = myOptions;
+                if (AMI_ClientInstance._ConferencesConfigList[myIndexInList].TryGetValue("admin", out myGeneralValue)) ConferenceConf.AdminAccessExten = myGeneralValue;
+                if (AMI_ClientInstance._ConferencesConfigList[myIndexInList].TryGetValue("firstavailable", out myGeneralValue)) ConferenceConf.FirstAvailableExten = myGeneralValue;
+                if (AMI_ClientInstance._ConferencesConfigList[myIndexInList].TryGetValue("dynamic", out myGeneralValue)) ConferenceConf.DynamicExten = myGeneralValue;
             }
         }
 

@@ -38,19 +38,19 @@ namespace AMIgo
                     else if (keyval.Key == "maxlen")
                         QueueConf.MaxLen = keyval.Value;
                     else if (keyval.Key == "joinempty")
-                        QueueConf.JoinEmpty = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.JoinEmpty = (keyval.Value == "yes");
                     else if (keyval.Key == "leavewhenempty")
-                        QueueConf.Leavewhenempty = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.Leavewhenempty = (keyval.Value == "yes");
                     else if (keyval.Key == "autofill")
-                        QueueConf.Autofill = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.Autofill = (keyval.Value == "yes");
                     else if (keyval.Key == "autopause")
-                        QueueConf.Autopause = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.Autopause = (keyval.Value == "yes");
                     else if (keyval.Key == "reportholdtime")
-                        QueueConf.ReportHoldTime = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.ReportHoldTime = (keyval.Value == "yes");
                     else if (keyval.Key == "eventwhencalled")
-                        QueueConf.EventWhenCalled = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.EventWhenCalled = (keyval.Value == "yes");
                     else if (keyval.Key == "eventmemberstatus")
-                        QueueConf.EventMemberStatus = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.EventMemberStatus = (keyval.Value == "yes");
                     else if (keyval.Key == "announce-frequency")
                         QueueConf.AnnounceFrequency = keyval.Value;
                     else if (keyval.Key == "periodic-announce-frequency")
@@ -58,7 +58,7 @@ namespace AMIgo
                     else if (keyval.Key == "servicelevel")
                         QueueConf.ServiceLevel = keyval.Value;
                     else if (keyval.Key == "ringinuse")
-                        QueueConf.RingInUse = ((keyval.Value == "yes" ? 1 : 0) != 0);
+                        QueueConf.RingInUse = (keyval.Value == "yes");
                 }
             } 
         }

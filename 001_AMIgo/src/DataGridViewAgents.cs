@@ -68,8 +68,8 @@ namespace AMIgo
                     DataGridViewRow selectedRow = dataGridView1.Rows[dataGridView1.SelectedCells[0].RowIndex];
                     var agentname = selectedRow.Cells[0].Value.ToString();
                     string[] separator = {"/"};
-                    string[] lag = agentname.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                    agentname = (lag.Length > 1) ? lag[1] : agentname;
+                    string[] parts = agentname.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                    agentname = (parts.Length > 1) ? parts[1] : agentname;
                     AMI_ClientInstance.AgentCallbackLogin(agentname, agentname, "");
                 }
             }
@@ -84,8 +84,8 @@ namespace AMIgo
                     DataGridViewRow selectedRow = dataGridView1.Rows[dataGridView1.SelectedCells[0].RowIndex];
                     var agentname = selectedRow.Cells[0].Value.ToString();
                     string[] separator = {"/"};
-                    string[] lag = agentname.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                    agentname = (lag.Length > 1) ? lag[1] : agentname;
+                    string[] parts = agentname.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                    agentname = (parts.Length > 1) ? parts[1] : agentname;
                     AMI_ClientInstance.AgentLogoff(agentname);
                 }
             }

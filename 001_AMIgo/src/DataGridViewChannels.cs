@@ -22,7 +22,7 @@ namespace AMIgo
 
             private void toolStripTextBoxAbsTimeout_KeyDown(object sender, KeyEventArgs e)
             {
-                if (((this.AMI_ClientInstance == null) == false) && (e.KeyCode == Keys.Return))
+                if ((this.AMI_ClientInstance != null) && (e.KeyCode == Keys.Return))
                 {
                     if (this.dataGridView1.SelectedCells.Count > 0)
                     {
@@ -37,7 +37,7 @@ namespace AMIgo
 
             private void DisplayDetails(string ObjName)
             {
-                if (((this.AMI_ClientInstance == null) == false) && (ObjName != null))
+                if ((this.AMI_ClientInstance != null) && (ObjName != null))
                 {
                     this.AMI_ClientInstance.ChannelGetDetails(ObjName);
                 }
@@ -70,7 +70,7 @@ namespace AMIgo
 
             private void parkToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
             {
-                if (((this.AMI_ClientInstance == null) == false) && (this.dataGridView1.SelectedCells.Count > 0))
+                if ((this.AMI_ClientInstance != null) && (this.dataGridView1.SelectedCells.Count > 0))
                 {
                     DataGridViewRow row = this.dataGridView1.Rows[this.dataGridView1.SelectedCells[0].RowIndex];
 
@@ -85,7 +85,7 @@ namespace AMIgo
 
             private void toolStripComboBoxChannelsList_SelectedIndexChanged(object sender, EventArgs e)
             {
-                if (((this.AMI_ClientInstance == null) == false) && (this.dataGridView1.SelectedCells.Count > 0))
+                if ((this.AMI_ClientInstance != null) && (this.dataGridView1.SelectedCells.Count > 0))
                 {
                     string DestID = (string)this.toolStripComboBoxChannelsList.SelectedItem;
                     if (DestID != null)
@@ -103,7 +103,7 @@ namespace AMIgo
 
             private void toolStripMenuItemHangup_Click(object sender, EventArgs e)
             {
-                if (((this.AMI_ClientInstance == null) == false) && (this.dataGridView1.SelectedCells.Count > 0))
+                if ((this.AMI_ClientInstance != null) && (this.dataGridView1.SelectedCells.Count > 0))
                 {
                     DataGridViewRow row = this.dataGridView1.Rows[this.dataGridView1.SelectedCells[0].RowIndex];
 
@@ -118,7 +118,7 @@ namespace AMIgo
 
             private void toolStripMenuItemRedirect_DropDownOpening(object sender, EventArgs e)
             {
-                if (((this.AMI_ClientInstance == null) == false) && (this.dataGridView1.SelectedCells.Count > 0))
+                if ((this.AMI_ClientInstance != null) && (this.dataGridView1.SelectedCells.Count > 0))
                 {
                     DataGridViewRow row = this.dataGridView1.Rows[this.dataGridView1.SelectedCells[0].RowIndex];
 
@@ -131,7 +131,7 @@ namespace AMIgo
 
             private void toolStripComboBoxRedirectExten_SelectedIndexChanged(object sender, EventArgs e)
             {
-                if (((this.AMI_ClientInstance == null) == false) && (this.dataGridView1.SelectedCells.Count > 0))
+                if ((this.AMI_ClientInstance != null) && (this.dataGridView1.SelectedCells.Count > 0))
                 {
                     string Exten = (string)this.toolStripComboBoxRedirectExten.SelectedItem;
                     if (Exten != null)

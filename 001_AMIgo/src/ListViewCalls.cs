@@ -329,8 +329,7 @@ namespace AMIgo
             ClearAll();
             for (int i = 0; AMI_ClientInstance != null && i < AMI_ClientInstance.AstCallsList.Count; i++)
             {
-                AstCall Obj = AMI_ClientInstance.AstCallsList[i];
-                AddObject(Obj, i);
+                AddObject(AMI_ClientInstance.AstCallsList[i], i);
             }
         }
         private void outboundToolStripMenuItem_Click(object sender, EventArgs e)
@@ -346,15 +345,15 @@ namespace AMIgo
         private void listViewItemMouseHover(object sender, ListViewItemMouseHoverEventArgs e)
         {
             ToolTip TempToolTip = new ToolTip();
-            string temp_str = "";
+            string tooltip_text = "";
             for (int i = 0; i < e.Item.SubItems.Count; i++)
             {
                 if (e.Item.SubItems[i].Text.Length > 0)
                 {
-                    temp_str += e.Item.SubItems[i].Text + "\r\n";
+                    tooltip_text += e.Item.SubItems[i].Text + "\r\n";
                 }
             }
-            e.Item.ToolTipText = temp_str;
+            e.Item.ToolTipText = tooltip_text;
         }
         private void listViewFrom_ItemDrag(object sender, ItemDragEventArgs e)
         {
@@ -376,7 +375,7 @@ namespace AMIgo
         private void toolStripDropDownButtonLayout_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
-            if (Convert.ToInt32(e.ClickedItem.Tag) == 4)
+            if (Convert.ToInt32(e.ClickedItem.Tag) == (int)View.Tile)
             {
                 View = View.LargeIcon;
             }

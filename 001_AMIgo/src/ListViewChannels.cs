@@ -417,7 +417,7 @@ namespace AMIgo
         }
         private void toolStripDropDownButton1_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            if (Convert.ToInt32(e.ClickedItem.Tag) == 4)
+            if (Convert.ToInt32(e.ClickedItem.Tag) == (int)View.Tile)
             {
                 this.View = View.LargeIcon;
             }
@@ -568,11 +568,10 @@ namespace AMIgo
                 if (_queue != null)
                 {
                     ListViewItem item = listView.SelectedItems[0];
-                    string tempString = toolStripComboBoxQueueList.Text;
                     string[] _queue_number;
-                    _queue_number = tempString.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    _queue_number = toolStripComboBoxQueueList.Text.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
 
-                    AMI_ClientInstance.ChannelRedirect(item.Name, "queues", (string)_queue_number[0], "1");
+                    AMI_ClientInstance.ChannelRedirect(item.Name, "queues", _queue_number[0], "1");
                     this.contextMenuStripChannels.Close();
                 }
             }
@@ -590,11 +589,10 @@ namespace AMIgo
             if (AMI_ClientInstance != null && listView.SelectedItems.Count > 0 && toolStripComboBoxConferencesList.SelectedItem != null)
             {
                 ListViewItem item = listView.SelectedItems[0];
-                string tempString = toolStripComboBoxConferencesList.Text;
                 string[] _conference;
-                _conference = tempString.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                _conference = toolStripComboBoxConferencesList.Text.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
 
-                AMI_ClientInstance.ChannelRedirect(item.Name, "conferences", (string)_conference[0], "1");
+                AMI_ClientInstance.ChannelRedirect(item.Name, "conferences", _conference[0], "1");
                 this.contextMenuStripChannels.Close();
             }
         }
@@ -611,11 +609,10 @@ namespace AMIgo
             if (AMI_ClientInstance != null && listView.SelectedItems.Count > 0 && toolStripComboBoxApplicationsList.SelectedItem != null)
             {
                 ListViewItem item = listView.SelectedItems[0];
-                string tempString = toolStripComboBoxApplicationsList.Text;
                 string[] _appl;
-                _appl = tempString.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                _appl = toolStripComboBoxApplicationsList.Text.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
 
-                AMI_ClientInstance.ChannelRedirect(item.Name, "applications", (string)_appl[0], "1");
+                AMI_ClientInstance.ChannelRedirect(item.Name, "applications", _appl[0], "1");
                 this.contextMenuStripChannels.Close();
             }
         }
@@ -719,20 +716,20 @@ namespace AMIgo
                     else if (_drop_dest == "Extensions")
                     {
                         string _extension = this.toolStripComboBoxDropList.Items[this.toolStripComboBoxDropList.SelectedIndex].ToString();
-                        string[] tempString = _extension.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
-                        AMI_ClientInstance.ChannelRedirect(_drop_src_item.Name, "default", tempString[0], "1");
+                        string[] parts = _extension.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+                        AMI_ClientInstance.ChannelRedirect(_drop_src_item.Name, "default", parts[0], "1");
                     }
                     else if (_drop_dest == "Conferences")
                     {
                         string _conference = this.toolStripComboBoxDropList.Items[this.toolStripComboBoxDropList.SelectedIndex].ToString();
-                        string[] tempString = _conference.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
-                        AMI_ClientInstance.ChannelRedirect(_drop_src_item.Name, "conferences", tempString[0], "1");
+                        string[] parts = _conference.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                        AMI_ClientInstance.ChannelRedirect(_drop_src_item.Name, "conferences", parts[0], "1");
                     }
                     else if (_drop_dest == "Applications")
                     {
                         string _application = this.toolStripComboBoxDropList.Items[this.toolStripComboBoxDropList.SelectedIndex].ToString();
-                        string[] tempString = _application.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
-                        AMI_ClientInstance.ChannelRedirect(_drop_src_item.Name, "applications", tempString[0], "1");
+                        string[] parts = _application.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                        AMI_ClientInstance.ChannelRedirect(_drop_src_item.Name, "applications", parts[0], "1");
                     }
                     else if (_drop_dest == "Park")
                     {

@@ -83,11 +83,11 @@ namespace AMIgo
 
       if (listChangedType == ListChangedType.ItemAdded)
       {
-        this.AddObject((AstConferenceUser)this.AMI_ClientInstance.AstConferenceUsersList[newIndex], newIndex);
+        this.AddObject(this.AMI_ClientInstance.AstConferenceUsersList[newIndex], newIndex);
       }
       else if (listChangedType == ListChangedType.ItemChanged)
       {
-        this.UpdateObject((AstConferenceUser)this.AMI_ClientInstance.AstConferenceUsersList[newIndex], newIndex);
+        this.UpdateObject(this.AMI_ClientInstance.AstConferenceUsersList[newIndex], newIndex);
       }
       else if (listChangedType == ListChangedType.ItemDeleted)
       {
@@ -101,7 +101,7 @@ namespace AMIgo
       // refresh tag    
       for (i = 0; i < AMI_ClientInstance.AstConferenceUsersList.Count; i++)
       {
-        index = listView.Items.IndexOfKey((AMI_ClientInstance.AstConferenceUsersList[i] as AstConferenceUser).ChannelID);
+        index = listView.Items.IndexOfKey(AMI_ClientInstance.AstConferenceUsersList[i].ChannelID);
         if (index != -1)
         {
           if ((int)listView.Items[index].Tag != i) listView.Items[index].Tag = i;
@@ -198,7 +198,7 @@ namespace AMIgo
     private void toolStripDropDownButtonLayout_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
     {
 
-      if (Convert.ToInt32(e.ClickedItem.Tag) == 4)
+      if (Convert.ToInt32(e.ClickedItem.Tag) == (int)View.Tile)
         this.View = View.LargeIcon;
       this.View = (View)Convert.ToInt32(e.ClickedItem.Tag);
     }

@@ -235,7 +235,7 @@ namespace AMIgo
 
 		private void toolStripDropDownButtonLayout_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
 		{
-			if(Convert.ToInt32(e.ClickedItem.Tag) == 4)
+			if(Convert.ToInt32(e.ClickedItem.Tag) == (int)View.Tile)
 			{
 				View = View.LargeIcon;
 			}

@@ -164,27 +164,27 @@ namespace AMIgo
 			int							i,j;
 
 			int							NewItemIndex	=	ev.NewIndex;
-			ListChangedType				ItemType		=	ev.ListChangedType;
-			if (ItemType == ListChangedType.ItemAdded)
+			ListChangedType				ChangeType		=	ev.ListChangedType;
+			if (ChangeType == ListChangedType.ItemAdded)
 			{
 				AddObject(AMI_ClientInstance.AstUsersObjectsList[NewItemIndex],NewItemIndex);
 			}
-			else if (ItemType == ListChangedType.ItemChanged)
+			else if (ChangeType == ListChangedType.ItemChanged)
 			{
 				UpdateObject(AMI_ClientInstance.AstUsersObjectsList[NewItemIndex],NewItemIndex);
 			}
-			else if (ItemType == ListChangedType.ItemDeleted)
+			else if (ChangeType == ListChangedType.ItemDeleted)
 			{
 				RemoveObject(NewItemIndex);
 			}
-			else if (ItemType == ListChangedType.Reset)
+			else if (ChangeType == ListChangedType.Reset)
 			{
 				ClearAll();
 			}
 
 			for (i=0;i<AMI_ClientInstance.AstUsersObjectsList.Count;i++)
 			{
-				int item_index_in_list_view = (int) listView.Items.IndexOfKey(AMI_ClientInstance.AstUsersObjectsList[i].ObjName);
+				int item_index_in_list_view = listView.Items.IndexOfKey(AMI_ClientInstance.AstUsersObjectsList[i].ObjName);
 				j = item_index_in_list_view;
 				if (item_index_in_list_view != -1) 
 				{
@@ -308,10 +308,10 @@ namespace AMIgo
 			}
 		}
 
-		private void UpdateObject(AstUsersObject Obj, int ListViewIndex)
+		private void UpdateObject(AstUsersObject Obj, int ObjIndex)
 		{
 			int ItemIndex;
-			ItemIndex=GetItemIndexByTagKey(listView,ListViewIndex);
+			ItemIndex=GetItemIndexByTagKey(listView,ObjIndex);
 
 			if (ItemIndex != -1)
 			{   
@@ -335,7 +335,7 @@ namespace AMIgo
 			}
 			else
 				if (ShowInactiveObjects == true || Obj.ChannelType == "Zap" || Obj.ChannelType == "DAHDI" || (Obj.Status != 4 && Obj.IP_Address.IndexOf('.') != -1) || (Obj.State != null && Obj.State == "Registered"))
-				AddObject(Obj,ListViewIndex);
+				AddObject(Obj,ObjIndex);
 		}
 
 		public void ClearAll()
@@ -366,7 +366,7 @@ namespace AMIgo
 
 		private void toolStripDropDownButton1_DropDownItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
 		{
-			if (Convert.ToInt32(e.ClickedItem.Tag) == 4)
+			if (Convert.ToInt32(e.ClickedItem.Tag) == (int)System.Windows.Forms.View.Tile)
 			{
 				View=System.Windows.Forms.View.LargeIcon;
 			}
@@ -399,7 +399,7 @@ namespace AMIgo
 			if (e.Data.GetDataPresent("System.Windows.Forms.ListViewItem"))
 			{
 				targetPoint = listView.PointToClient(new Point(e.X, e.Y));
-				targetItem = (ListViewItem) listView.GetItemAt(targetPoint.X,targetPoint.Y);
+				targetItem = listView.GetItemAt(targetPoint.X,targetPoint.Y);
 				if (targetItem != null && targetItem.Group != null && targetItem.Group.Header != "Trunks")
 				{
 					itemDragged = (ListViewItem) e.Data.GetData("System.Windows.Forms.ListViewItem");
@@ -421,7 +421,7 @@ namespace AMIgo
 				Point targetPoint;	  
 				draggedItem = (ListViewItem) e.Data.GetData("System.Windows.Forms.ListViewItem");
 				targetPoint = listView.PointToClient(new Point(e.X,e.Y));
-				targetItem = (ListViewItem) listView.GetItemAt(targetPoint.X,targetPoint.Y);
+				targetItem = listView.GetItemAt(targetPoint.X,targetPoint.Y);
 				if ((ObjectType)draggedItem.SubItems[0].Tag == AMIgo.ObjectType.AstUsersObject)
 				{
 					string origin_ext, origin_ctx;

@@ -81,9 +81,9 @@ namespace AMIgo
             //Resync each item's Tag with its index in the queue entries list
             for (int j = 0; j < List.Count; j++)
             {
-                int lvitem;
-                if ((lvitem = listView.Items.IndexOfKey(List[j].Uniqueid)) != -1)
-                    listView.Items[lvitem].Tag = j;
+                int pos;
+                if ((pos = listView.Items.IndexOfKey(List[j].Uniqueid)) != -1)
+                    listView.Items[pos].Tag = j;
             }
         }
 

@@ -110,11 +110,11 @@ namespace AMIgo
 			ListChangedType LCE = ev.ListChangedType;
 			if (LCE == ListChangedType.ItemAdded)
 			{
-				AddObject((AstQueueMember)AMI_ClientInstance.AstQueuesMembersList[i], i);
+				AddObject(AMI_ClientInstance.AstQueuesMembersList[i], i);
 			}
 			else if (LCE == ListChangedType.ItemChanged)
 			{
-				UpdateObject((AstQueueMember)AMI_ClientInstance.AstQueuesMembersList[i], i);
+				UpdateObject(AMI_ClientInstance.AstQueuesMembersList[i], i);
 			}
 			else if (LCE == ListChangedType.ItemDeleted)
 			{
@@ -127,15 +127,15 @@ namespace AMIgo
 			//Resync each item's Tag with its index in the queue members list
 			for (int j = 0; j < AMI_ClientInstance.AstQueuesMembersList.Count; j++)
 			{
-				int lvitem;
-				for (lvitem = 0; lvitem < listView.Items.Count; lvitem++)
-				if (listView.Items[lvitem].Name == ((AstQueueMember)AMI_ClientInstance.AstQueuesMembersList[j]).Location)
+				int k;
+				for (k = 0; k < listView.Items.Count; k++)
+				if (listView.Items[k].Name == AMI_ClientInstance.AstQueuesMembersList[j].Location)
 				{
-					if (((AstQueueMember)AMI_ClientInstance.AstQueuesMembersList[j]).Queue == listView.Items[lvitem].SubItems[2].Text)
+					if (AMI_ClientInstance.AstQueuesMembersList[j].Queue == listView.Items[k].SubItems[2].Text)
 					{
-						if ((int)listView.Items[lvitem].Tag != j)
+						if ((int)listView.Items[k].Tag != j)
 						{
-							listView.Items[lvitem].Tag = j;
+							listView.Items[k].Tag = j;
 						}
 					}
 				}
@@ -145,10 +145,10 @@ namespace AMIgo
 		int GetImageIndex(AstQueueMember Obj)
 		{
 			int index = 1;
-			int Status = Obj.Status != null && Obj.Status.Length == 1 ? Obj.Status[0] - (byte)'0' : 0;
-			if (Status == 0 || Obj.Paused == "1") index = 1;
-			else if (Status == 4 || Status == 5) index = 3;
-			else if (Status == 1) index = 0;
+			int Status = Obj.Status != null && Obj.Status.Length == 1 ? Obj.Status[0] - '0' : 0;
+			if (Status == (int)QueueMemberStatus.Unknown || Obj.Paused == "1") index = 1;
+			else if (Status == (int)QueueMemberStatus.Invalid || Status == (int)QueueMemberStatus.Unavailable) index = 3;
+			else if (Status == (int)QueueMemberStatus.Idle) index = 0;
 			else index = 2;
 			return index;
 		}
@@ -196,10 +196,10 @@ namespace AMIgo
 			listView.Items.Add(lvi);
 		}
 
-		void UpdateObject(AstQueueMember Obj, int ListViewIndex)
+		void UpdateObject(AstQueueMember Obj, int ListIndex)
 		{
 			int LViewIndex = -1;
-			if ((LViewIndex = GetItemIndexByTagKey(listView, ListViewIndex)) != -1)
+			if ((LViewIndex = GetItemIndexByTagKey(listView, ListIndex)) != -1)
 			{
 				listView.Items[LViewIndex].Name = Obj.Location;
 				if (Obj.MemberName != null) listView.Items[LViewIndex].SubItems[1].Text = Obj.MemberName;
