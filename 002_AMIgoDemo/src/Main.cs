@@ -8,8 +8,7 @@ namespace AMIgoDemo
     {
         private AMIgo.AMIgoConfigEditorForm ConfigEditor;
 
-        public
-           Main()
+        public Main()
         {
             InitializeComponent();
         }
